@@ -1,0 +1,114 @@
+using Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Principal;
+using Solribex.Infraestrutura.Dependency;
+using Solribex.Presentation.View;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ConteudoCentralNavegacaoGeo : ContentView
+    {
+        public static readonly BindableProperty ModeloApresentacaoProperty = BindableProperty.Create("Conteudo",
+            typeof(ConteudoCentralNavegacaoGeoViewModel),
+            typeof(ConteudoCentralNavegacaoGeo),
+            defaultBindingMode: BindingMode.TwoWay,
+            propertyChanged: OnModeloApresentacaoChanged);
+
+        [Injectable]
+        public ConteudoCentralNavegacaoGeo(ConteudoCentralNavegacaoGeoViewModel seletorRootConteudoConfiguracaoViewModel)
+        {
+            Solribex.Validation.Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
+            Conteudo = seletorRootConteudoConfiguracaoViewModel;
+
+            BtnVistaGeo = new SynchronizedCommand(TaskBtnVistaGeo);
+            BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista);
+            BtnZoomIn = new SynchronizedCommand(ZoomIn);
+            BtnZoomOut = new SynchronizedCommand(ZoomOut);
+            BtnVistaAerea = new SynchronizedCommand(VistaAerea);
+            BtnPerspectivaDoisD = new SynchronizedCommand(PerspectivaDoisD);
+            BtnPerspectivaTresD = new SynchronizedCommand(PerspectivaTresD);
+            BtnManobra = new SynchronizedCommand(TaskBtnManobra);
+
+            InitializeComponent();
+        }
+
+        public ConteudoCentralNavegacaoGeo()
+        {
+            InitializeComponent();
+        }
+
+        public SynchronizedCommand BtnVistaGeo { get; set; }
+        public SynchronizedCommand BtnFecharMenuVista { get; set; }
+        public SynchronizedCommand BtnZoomIn { get; set; }
+        public SynchronizedCommand BtnZoomOut { get; set; }
+        public SynchronizedCommand BtnVistaAerea { get; set; }
+        public SynchronizedCommand BtnPerspectivaDoisD { get; set; }
+        public SynchronizedCommand BtnPerspectivaTresD { get; set; }
+        public SynchronizedCommand BtnManobra { get; set; }
+
+        public ConteudoCentralNavegacaoGeoViewModel Conteudo
+        {
+            get => (ConteudoCentralNavegacaoGeoViewModel)GetValue(ModeloApresentacaoProperty);
+            set => SetValue(ModeloApresentacaoProperty, value);
+        }
+
+        private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            (bindable as ConteudoCentralNavegacaoGeo)?.OnPropertyChanged("Conteudo");
+        }
+
+        private void ZoomIn()
+        {
+            MapaShapeMaquinaUiComponent.ZoomIn();
+        }
+
+        private void ZoomOut()
+        {
+            MapaShapeMaquinaUiComponent.ZoomOut();
+        }
+
+        private void PerspectivaDoisD()
+        {
+            MapaShapeMaquinaUiComponent.NavigationMode = false;
+            MapaShapeMaquinaUiComponent.PerspectiveMode = false;
+            TaskBtnFecharMenuVista();
+        }
+
+        private void PerspectivaTresD()
+        {
+            MapaShapeMaquinaUiComponent.NavigationMode = true;
+            MapaShapeMaquinaUiComponent.PerspectiveMode = true;
+            TaskBtnFecharMenuVista();
+        }
+
+        private void VistaAerea()
+        {
+            MapaShapeMaquinaUiComponent.Centralize();
+            TaskBtnFecharMenuVista();
+        }
+
+        void TaskBtnVistaGeo()
+        {
+            if (Conteudo.MenuVistaAbre && !Conteudo.MenuVistaFecha)
+            {
+                Conteudo.MenuVistaAbre = false;
+                Conteudo.MenuVistaFecha = true;
+            }
+        }
+
+        void TaskBtnFecharMenuVista()
+        {
+            if (!Conteudo.MenuVistaAbre && Conteudo.MenuVistaFecha)
+            {
+                Conteudo.MenuVistaAbre = true;
+                Conteudo.MenuVistaFecha = false;
+            }
+        }
+
+        void TaskBtnManobra()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.EstilosDaAplicacao {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EstilosDeLayouts : ResourceDictionary {
+        public EstilosDeLayouts() {
+            InitializeComponent();
+        }
+    }
+}
