@@ -13,9 +13,7 @@ using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, (Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario sessaoUsuario, bool continuarJornada, SinglePrecisionScreenFactory screenFactory), Void>, LifecycleStep<(Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario sessaoUsuario, bool continuarJornada, SinglePrecisionScreenFactory screenFactory), Void>, System.IDisposable, Solribex.Presentation.View.PresenterHandle
+    public partial class Root : ContentPage
     {
 
 

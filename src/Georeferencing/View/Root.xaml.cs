@@ -14,6 +14,7 @@ using Solribex.Presentation.View;
 using Solribex.Presentation.View.Navigate;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.PopUp;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel;
+using Solribex.Aplicacao.Georeferenciamento.Georeferencing.TemplateSelector;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
@@ -29,6 +30,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
         {
             BindingContext = ModeloApresentacao = viewModel;
             this.InitializeComponent();
+            Resources.Add("SelectorOperacaoDistanciaEntreCovas", new ControladorDePlantioTemplateSelector { MarcadorDeCovas = new DataTemplate(CriarTemplateOperacaoDistanciaEntreCovas), SensorDeMudas = new DataTemplate(CriarTemplateOperacaoDistanciaEntreCovas), Nenhum = CriarTemplateTelaCarregadaIncorretamente() });
+            Resources.Add("SelectorOperacaoMarcacao", new ControladorDePlantioTemplateSelector { MarcadorDeCovas = (DataTemplate)Resources["TemplateMarcacaoDeCovas"], SensorDeMudas = new DataTemplate(CriarTemplateMarcacaoDeMudas), Nenhum = CriarTemplateTelaCarregadaIncorretamente() });
+            Content = (Xamarin.Forms.View)new TemplateLoader { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
         }
         public RootViewModel ModeloApresentacao { get; }
         private void FrmConfiguracaoSistema_OnTapped(object sender, EventArgs e)

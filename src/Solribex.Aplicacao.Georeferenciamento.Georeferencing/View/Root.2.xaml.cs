@@ -11,7 +11,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
     
     public partial class Root: ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>, LifecycleStep<(SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>, IDisposable, PresenterHandle
     {
-        private sealed partial class c {
+        private sealed partial class TemplateLoader {
             internal object[] parentValues;
             internal Root root;
         }

@@ -20,7 +20,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>
     {
-        private object LoadDataTemplate()
+        private object CriarTemplateMarcacaoDeMudas()
         {
             ProportionalLabel label = new()
             {

@@ -13,12 +13,9 @@ using Solribex.Drawing.Application.Screens.SinglePrecision;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
-    public partial class Root : ContentPage,
-        PresenterBase<RootViewModel, (SessaoUsuario login, bool EhGravacao, SinglePrecisionScreenFactory singlePrecisionScreenFactory), Void>
+    public partial class Root : ContentPage
     {
-        private object LoadDataTemplate()
+        private object CriarTemplateOperacaoDistanciaEntreCovas()
         {
             Frame frame = new Frame();
             frame.BackgroundColor = Color.FromHex("#FAFAFA");

@@ -12,14 +12,7 @@ using PropertyChanged;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    public partial class Root : ContentPage, PresenterBase<
-        RootViewModel,
-        (
-            SessaoUsuario SessaoDoUsuario,
-            bool PermitirRastros,
-            SinglePrecisionScreenFactory SinglePrecisionScreenFactory
-        ),
-        Void>
+    public partial class Root : ContentPage
     {
         private DataTemplate CriarTemplateTelaCarregadaIncorretamente()
         {
@@ -35,10 +28,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
                     VerticalOptions = LayoutOptions.Center
                 }
             });
-        }
-
-        public void Dispose()
-        {
         }
     }
 }

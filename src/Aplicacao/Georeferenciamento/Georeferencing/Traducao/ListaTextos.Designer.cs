@@ -77,6 +77,60 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
+        internal static string ConfiguracaoDeEnderecoDoMarcadorModulo {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeEnderecoDoMarcadorModulo", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeEnderecoDoMarcadorValvula {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeEnderecoDoMarcadorValvula", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeMetasAreaTrabalhada {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeMetasAreaTrabalhada", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeMetasConfigurar {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeMetasConfigurar", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeMetasDeAreaTrabalhadaTitulo {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeMetasDeAreaTrabalhadaTitulo", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeMetasRendimento {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeMetasRendimento", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeMetasTipoDeMetas {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeMetasTipoDeMetas", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeMetasTitulo {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeMetasTitulo", resourceCulture);
+            }
+        }
+        
+        internal static string ConfiguracaoDeMetasVelocidade {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDeMetasVelocidade", resourceCulture);
+            }
+        }
+        
         internal static string ConfiguracaoDoAplicativoBtnConfigurar {
             get {
                 return ResourceManager.GetString("ConfiguracaoDoAplicativoBtnConfigurar", resourceCulture);
@@ -185,6 +239,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
+        internal static string ConfiguracaoDoseTeoricaTelaCarregadaIncorretamente {
+            get {
+                return ResourceManager.GetString("ConfiguracaoDoseTeoricaTelaCarregadaIncorretamente", resourceCulture);
+            }
+        }
+        
         internal static string ConfiguracaoDoseTeoricaTitulo {
             get {
                 return ResourceManager.GetString("ConfiguracaoDoseTeoricaTitulo", resourceCulture);
@@ -287,9 +347,153 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
+        internal static string ConfigurarEndereçoDaValvula {
+            get {
+                return ResourceManager.GetString("ConfigurarEndereçoDaValvula", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarEnderecoDoModuloPrincipal {
+            get {
+                return ResourceManager.GetString("ConfigurarEnderecoDoModuloPrincipal", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeAreaTrabalhada {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeAreaTrabalhada", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeAreaTrabalhadaAreaMaxima {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeAreaTrabalhadaAreaMaxima", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeAreaTrabalhadaAreaMinima {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeAreaTrabalhadaAreaMinima", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeAreaTrabalhadaDesvioPadrao {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeAreaTrabalhadaDesvioPadrao", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeRendimentoDesvioPadrao {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeRendimentoDesvioPadrao", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeRendimentoMinimo {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeRendimentoMinimo", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeRendimentoRendimentoMaximo {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeRendimentoRendimentoMaximo", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeRendimentoTitulo {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeRendimentoTitulo", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeVelocidadeTitulo {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeVelocidadeTitulo", resourceCulture);
+            }
+        }
+        
+        internal static string ConfigurarMetasDeVelocidadeVelocidadeMaxima {
+            get {
+                return ResourceManager.GetString("ConfigurarMetasDeVelocidadeVelocidadeMaxima", resourceCulture);
+            }
+        }
+        
+        internal static string DoseTeoricaBotao {
+            get {
+                return ResourceManager.GetString("DoseTeoricaBotao", resourceCulture);
+            }
+        }
+        
         internal static string DoseTeoricaTitulo {
             get {
                 return ResourceManager.GetString("DoseTeoricaTitulo", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsAltitude {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsAltitude", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsData {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsData", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsHdop {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsHdop", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsHeading {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsHeading", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsHora {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsHora", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsInformacao {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsInformacao", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsLatitude {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsLatitude", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsLongitude {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsLongitude", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsSatelite {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsSatelite", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsTitulo {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsTitulo", resourceCulture);
+            }
+        }
+        
+        internal static string InformacaoDoGpsVelocidade {
+            get {
+                return ResourceManager.GetString("InformacaoDoGpsVelocidade", resourceCulture);
             }
         }
         
@@ -389,6 +593,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
+        internal static string PopUpConfiguracaoDispositivo {
+            get {
+                return ResourceManager.GetString("PopUpConfiguracaoDispositivo", resourceCulture);
+            }
+        }
+        
         internal static string PopUpMarcadorDeCovasAvancadoControle {
             get {
                 return ResourceManager.GetString("PopUpMarcadorDeCovasAvancadoControle", resourceCulture);
@@ -446,6 +656,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
         internal static string PopUpSistemaConfiguracao {
             get {
                 return ResourceManager.GetString("PopUpSistemaConfiguracao", resourceCulture);
+            }
+        }
+        
+        internal static string PopUpSistemaConfiguracaoDeMetasTitulo {
+            get {
+                return ResourceManager.GetString("PopUpSistemaConfiguracaoDeMetasTitulo", resourceCulture);
             }
         }
         

@@ -19,9 +19,7 @@ using int32_t = System.Int32;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario SessaoUsuario, bool PermitirTelaMudaIntermediaria, SinglePrecisionScreenFactory ScreenFactory), global::Void>, LifecycleStep<(SessaoUsuario SessaoUsuario, bool PermitirTelaMudaIntermediaria, SinglePrecisionScreenFactory ScreenFactory), global::Void>, IDisposable, PresenterHandle
+    public partial class Root : ContentPage
     {
         private static readonly Color CorClara = Color.FromRgb(250, 250, 250);
 

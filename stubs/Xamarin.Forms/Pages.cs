@@ -1,0 +1,304 @@
+// Stand-in for Xamarin.Forms: pages (Page, ContentPage, NavigationPage, Shell), INavigation and the host window that shows them.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Xamarin.Forms
+{
+    public interface INavigation
+    {
+        IReadOnlyList<Page> NavigationStack { get; }
+        Task PushAsync(Page page);
+        Task PushAsync(Page page, bool animated);
+        Task<Page> PopAsync();
+        Task<Page> PopAsync(bool animated);
+        void RemovePage(Page page);
+    }
+
+    // The terminal's window: a page shown gets Appearing, then is laid out at the screen size.
+    internal static class Host
+    {
+        public static readonly Rectangle Screen = new Rectangle(0, 0, 1280, 800);
+
+        public static void Show(Page page)
+        {
+            page.SendAppearing();
+            page.Layout(Screen);
+        }
+
+        public static void Hide(Page page)
+        {
+            page.SendDisappearing();
+        }
+    }
+
+    public class Page : VisualElement
+    {
+        public static readonly BindableProperty TitleProperty = BindableProperty.Create("Title", typeof(string), typeof(Page), null);
+        public static readonly BindableProperty PaddingProperty = BindableProperty.Create("Padding", typeof(Thickness), typeof(Page), default(Thickness));
+
+        private bool hasAppeared;
+
+        public event EventHandler Appearing;
+        public event EventHandler Disappearing;
+
+        public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
+        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
+
+        protected virtual void OnAppearing()
+        {
+        }
+
+        protected virtual void OnDisappearing()
+        {
+        }
+
+        protected virtual bool OnBackButtonPressed()
+        {
+            return false;
+        }
+
+        public bool SendBackButtonPressed()
+        {
+            return OnBackButtonPressed();
+        }
+
+        public void SendAppearing()
+        {
+            if (hasAppeared)
+            {
+                return;
+            }
+            hasAppeared = true;
+            OnAppearing();
+            Appearing?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void SendDisappearing()
+        {
+            if (!hasAppeared)
+            {
+                return;
+            }
+            hasAppeared = false;
+            OnDisappearing();
+            Disappearing?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal override void ArrangeChildren(double width, double height)
+        {
+            var padding = Padding;
+            LayoutChildren(padding.Left, padding.Top, Math.Max(0, width - padding.HorizontalThickness), Math.Max(0, height - padding.VerticalThickness));
+        }
+
+        protected virtual void LayoutChildren(double x, double y, double width, double height)
+        {
+            foreach (var child in LogicalChildren.OfType<VisualElement>())
+            {
+                Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(child, new Rectangle(x, y, width, height));
+            }
+        }
+    }
+
+    [ContentProperty("Content")]
+    public class ContentPage : Page
+    {
+        public static readonly BindableProperty ContentProperty = BindableProperty.Create("Content", typeof(View), typeof(ContentPage), null,
+            propertyChanged: (b, o, n) =>
+            {
+                var self = (ContentPage)b;
+                self.RemoveLogicalChild(o as Element);
+                self.AddLogicalChild(n as Element);
+            });
+
+        public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
+    }
+
+    public class NavigationPage : Page
+    {
+        public static readonly BindableProperty HasNavigationBarProperty = BindableProperty.CreateAttached("HasNavigationBar", typeof(bool), typeof(NavigationPage), true);
+
+        internal static readonly INavigation Unavailable = new NoNavigation();
+
+        private readonly List<Page> stack = new List<Page>();
+
+        public NavigationPage()
+        {
+            PageNavigation = new StackNavigation(this);
+        }
+
+        public NavigationPage(Page root) : this()
+        {
+            stack.Add(root);
+            AddLogicalChild(root);
+        }
+
+        public static bool GetHasNavigationBar(BindableObject page) => (bool)page.GetValue(HasNavigationBarProperty);
+        public static void SetHasNavigationBar(BindableObject page, bool value) => page.SetValue(HasNavigationBarProperty, value);
+
+        internal INavigation PageNavigation { get; }
+
+        public Page CurrentPage => stack.Count > 0 ? stack[stack.Count - 1] : null;
+
+        public Page RootPage => stack.Count > 0 ? stack[0] : null;
+
+        public Task PushAsync(Page page)
+        {
+            return PageNavigation.PushAsync(page);
+        }
+
+        public Task PushAsync(Page page, bool animated)
+        {
+            return PageNavigation.PushAsync(page);
+        }
+
+        public Task<Page> PopAsync()
+        {
+            return PageNavigation.PopAsync();
+        }
+
+        public Task<Page> PopAsync(bool animated)
+        {
+            return PageNavigation.PopAsync();
+        }
+
+        protected override void OnAppearing()
+        {
+            CurrentPage?.SendAppearing();
+        }
+
+        protected override void OnDisappearing()
+        {
+            CurrentPage?.SendDisappearing();
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            if (CurrentPage != null && CurrentPage.SendBackButtonPressed())
+            {
+                return true;
+            }
+            if (stack.Count > 1)
+            {
+                PageNavigation.PopAsync();
+                return true;
+            }
+            return false;
+        }
+
+        protected override void LayoutChildren(double x, double y, double width, double height)
+        {
+            CurrentPage?.Layout(new Rectangle(x, y, width, height));
+        }
+
+        private sealed class StackNavigation : INavigation
+        {
+            private readonly NavigationPage owner;
+
+            public StackNavigation(NavigationPage owner)
+            {
+                this.owner = owner;
+            }
+
+            public IReadOnlyList<Page> NavigationStack => owner.stack.ToList();
+
+            public Task PushAsync(Page page)
+            {
+                if (page == null)
+                {
+                    throw new ArgumentNullException(nameof(page));
+                }
+                if (owner.stack.Contains(page))
+                {
+                    throw new InvalidOperationException("Page must not already be in the navigation stack");
+                }
+                var previous = owner.CurrentPage;
+                owner.stack.Add(page);
+                owner.AddLogicalChild(page);
+                if (previous != null)
+                {
+                    Host.Hide(previous);
+                }
+                Host.Show(page);
+                return Task.CompletedTask;
+            }
+
+            public Task PushAsync(Page page, bool animated)
+            {
+                return PushAsync(page);
+            }
+
+            public Task<Page> PopAsync()
+            {
+                if (owner.stack.Count <= 1)
+                {
+                    return Task.FromResult<Page>(null);
+                }
+                var page = owner.CurrentPage;
+                RemoveCurrent();
+                return Task.FromResult(page);
+            }
+
+            public Task<Page> PopAsync(bool animated)
+            {
+                return PopAsync();
+            }
+
+            private void RemoveCurrent()
+            {
+                var page = owner.CurrentPage;
+                owner.stack.RemoveAt(owner.stack.Count - 1);
+                Host.Hide(page);
+                owner.RemoveLogicalChild(page);
+                if (owner.CurrentPage != null)
+                {
+                    Host.Show(owner.CurrentPage);
+                }
+            }
+
+            // Removing the current page pops it (the page under it appears again).
+            public void RemovePage(Page page)
+            {
+                int index = owner.stack.IndexOf(page);
+                if (index < 0)
+                {
+                    throw new ArgumentException("Page to remove must be contained on this Navigation Page", nameof(page));
+                }
+                if (index == owner.stack.Count - 1)
+                {
+                    RemoveCurrent();
+                    return;
+                }
+                owner.stack.RemoveAt(index);
+                owner.RemoveLogicalChild(page);
+            }
+        }
+
+        private sealed class NoNavigation : INavigation
+        {
+            private static Exception Fail()
+            {
+                return new InvalidOperationException("No NavigationPage holds this element and Application.Current.MainPage is not a NavigationPage");
+            }
+
+            public IReadOnlyList<Page> NavigationStack => new Page[0];
+            public Task PushAsync(Page page) => throw Fail();
+            public Task PushAsync(Page page, bool animated) => throw Fail();
+            public Task<Page> PopAsync() => throw Fail();
+            public Task<Page> PopAsync(bool animated) => throw Fail();
+            public void RemovePage(Page page) => throw Fail();
+        }
+    }
+
+    public class Shell : Page
+    {
+        public static readonly BindableProperty NavBarIsVisibleProperty = BindableProperty.CreateAttached("NavBarIsVisible", typeof(bool), typeof(Shell), true);
+        public static readonly BindableProperty TabBarIsVisibleProperty = BindableProperty.CreateAttached("TabBarIsVisible", typeof(bool), typeof(Shell), true);
+
+        public static bool GetNavBarIsVisible(BindableObject obj) => (bool)obj.GetValue(NavBarIsVisibleProperty);
+        public static void SetNavBarIsVisible(BindableObject obj, bool value) => obj.SetValue(NavBarIsVisibleProperty, value);
+        public static bool GetTabBarIsVisible(BindableObject obj) => (bool)obj.GetValue(TabBarIsVisibleProperty);
+        public static void SetTabBarIsVisible(BindableObject obj, bool value) => obj.SetValue(TabBarIsVisibleProperty, value);
+    }
+}
