@@ -32,6 +32,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
             this.InitializeComponent();
             Resources.Add("SelectorOperacaoDistanciaEntreCovas", new ControladorDePlantioTemplateSelector { MarcadorDeCovas = new DataTemplate(CriarTemplateOperacaoDistanciaEntreCovas), SensorDeMudas = new DataTemplate(CriarTemplateOperacaoDistanciaEntreCovas), Nenhum = CriarTemplateTelaCarregadaIncorretamente() });
             Resources.Add("SelectorOperacaoMarcacao", new ControladorDePlantioTemplateSelector { MarcadorDeCovas = (DataTemplate)Resources["TemplateMarcacaoDeCovas"], SensorDeMudas = new DataTemplate(CriarTemplateMarcacaoDeMudas), Nenhum = CriarTemplateTelaCarregadaIncorretamente() });
+            Resources.Add("SelectorConfiguracao", new ControladorDePlantioTemplateSelector { MarcadorDeCovas = (DataTemplate)Resources["ConfiguracaoMarcadorDeCovasTemplate"], SensorDeMudas = new DataTemplate(CriarTemplateConfiguracaoSensor), Nenhum = CriarTemplateTelaCarregadaIncorretamente() });
             Content = (Xamarin.Forms.View)new TemplateLoader { parentValues = new object[] { this }, root = this }.LoadDataTemplate();
         }
         public RootViewModel ModeloApresentacao { get; }

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class ConfiguracaoDoAplicativo : ContentPage, PresenterBase<ConfiguracaoDoAplicativoViewModel, Void, Void>
 	{
 		public ConfiguracaoDoAplicativo () => InitializeComponent();

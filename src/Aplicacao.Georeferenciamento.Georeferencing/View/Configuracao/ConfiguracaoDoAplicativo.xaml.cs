@@ -23,6 +23,15 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
 
         public ConfiguracaoDoAplicativoViewModel ModeloApresentacao { get; }
 
+        private DataTemplate templateNenhum, templateSensorDeMudas, templateMarcadorDeCovas;
+        private ConfiguracaoDoAplicativo configuracaoDoAplicativo;
+
+        private object CarregarTemplateNenhum() => CriarTemplateTelaCarregadaIncorretamente().CreateContent();
+
+        private object CarregarTemplateSensorDeMudas() => CriarLayoutDeConfiguracao();
+
+        private object CarregarTemplateMarcadorDeCovas() => new n { parentValues = new object[] { this } }.LoadDataTemplate();
+
         public void Dispose()
         {
         }

@@ -14,7 +14,6 @@ using Solribex.Presentation.View.Vocabulary;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using static TiposConstantes.EstadosEnumeradores;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {

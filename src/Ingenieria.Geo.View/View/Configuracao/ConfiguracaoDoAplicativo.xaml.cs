@@ -5,6 +5,7 @@ using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
@@ -20,6 +21,8 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
             templateSensorDeMudas = new DataTemplate(CarregarTemplateSensorDeMudas);
             templateMarcadorDeCovas = new DataTemplate(CarregarTemplateMarcadorDeCovas);
             this.configuracaoDoAplicativo = this;
+            NameScope.SetNameScope(this, new NameScope());
+            NameScope.GetNameScope(this).RegisterName("configuracaoDoAplicativo", this);
 
             var recursos = new ResourceDictionary
             {

@@ -11,7 +11,6 @@ using static Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfiguracaoDoAplicativo
     {
         string Presentation.View.PresenterHandle.Title

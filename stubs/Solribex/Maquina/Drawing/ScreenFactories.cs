@@ -36,3 +36,10 @@ namespace Solribex.Drawing.Controller.Presenter.Screens.Dialog.Georeferencing.Si
     {
     }
 }
+
+namespace Solribex.Drawing.Application.Screens.Pickers
+{
+    public static class PickersNamespace
+    {
+    }
+}

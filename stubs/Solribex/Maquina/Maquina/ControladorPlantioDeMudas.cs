@@ -30,8 +30,11 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
         private double areaSemPecorrer;
         private double translado;
         private double totalHa;
+        private int numeroDoTrabalho;
+        private bool inicializado;
         private Parametros parametrosRecebidos;
         private MetasSensor metasRecebidas;
+        private ParametrosGps parametrosGpsRecebidos;
 
         public ControladorPlantioDeMudas()
         {
@@ -56,6 +59,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
                 ["AreaSemPecorrer"] = v => AreaSemPecorrer = v,
                 ["Translado"] = v => Translado = v,
                 ["TotalHa"] = v => TotalHa = v,
+                ["Trabalho"] = v => NumeroDoTrabalho = (int)v,
             };
         }
 
@@ -115,6 +119,12 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
         /// <summary>Total area of the job, ha.</summary>
         public double TotalHa { get => totalHa; set => Definir(ref totalHa, value); }
 
+        /// <summary>Number of the job the device works on (0: none).</summary>
+        public int NumeroDoTrabalho { get => numeroDoTrabalho; set => Definir(ref numeroDoTrabalho, value); }
+
+        /// <summary>Serial ports the device found for the GPS receiver.</summary>
+        public IReadOnlyList<string> PortasSeriaisDetectadas { get; } = new[] { "COM1", "COM2", "COM3", "COM4" };
+
         /// <summary>Bus addresses of the electronic modules the controller can use.</summary>
         public IReadOnlyList<int> EnderecosMicrocontrolador { get; } = new[] { 1, 2, 3, 4 };
 
@@ -125,13 +135,22 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
 
         public bool Ligado { get => ligado; private set => Definir(ref ligado, value); }
 
+        /// <summary>Work started (Inicializar) and not yet finished (Finalizar).</summary>
+        public bool Inicializado { get => inicializado; private set => Definir(ref inicializado, value); }
+
         /// <summary>Copy of the last parameters received (null before any).</summary>
         public Parametros ParametrosRecebidos { get => parametrosRecebidos; private set => Definir(ref parametrosRecebidos, value); }
 
         /// <summary>Copy of the last targets received (null before any).</summary>
         public MetasSensor MetasRecebidas { get => metasRecebidas; private set => Definir(ref metasRecebidas, value); }
 
-        /// <summary>Every command received, in order: "Ligar", "Desligar", "Marcar", "EnviarParametros", "EnviarMetas".</summary>
+        /// <summary>Copy of the last GPS receiver settings received (null before any).</summary>
+        public ParametrosGps ParametrosGpsRecebidos { get => parametrosGpsRecebidos; private set => Definir(ref parametrosGpsRecebidos, value); }
+
+        /// <summary>
+        /// Every command received, in order: "Ligar", "Desligar", "Marcar", "Inicializar", "Finalizar", "RealinharEsquerda",
+        /// "RealinharCentro", "RealinharDireita", "EnviarParametros", "EnviarMetas", "EnviarParametrosGps".
+        /// </summary>
         public IReadOnlyList<string> ComandosRecebidos => comandosRecebidos;
 
         public void Ligar()
@@ -153,6 +172,26 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
             QuantidadeDeCovas++;
         }
 
+        /// <summary>Starts the work (Nenhum module).</summary>
+        public void Inicializar()
+        {
+            Registrar("Inicializar");
+            Inicializado = true;
+        }
+
+        /// <summary>Finishes the work (Nenhum module).</summary>
+        public void Finalizar()
+        {
+            Registrar("Finalizar");
+            Inicializado = false;
+        }
+
+        /// <summary>Moves the guidance line to the machine: its left side, centre or right side.</summary>
+        public void Realinhar(LadoRealinhamento lado)
+        {
+            Registrar("Realinhar" + lado);
+        }
+
         public Task EnviarParametrosAsync(Parametros parametros)
         {
             Registrar("EnviarParametros");
@@ -167,10 +206,24 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
             return Task.CompletedTask;
         }
 
+        public Task EnviarParametrosGpsAsync(ParametrosGps parametros)
+        {
+            Registrar("EnviarParametrosGps");
+            ParametrosGpsRecebidos = parametros.Clone();
+            return Task.CompletedTask;
+        }
+
         private void Registrar(string comando)
         {
             comandosRecebidos.Add(comando);
             Notificar(nameof(ComandosRecebidos));
         }
+    }
+
+    public enum LadoRealinhamento
+    {
+        Esquerda,
+        Centro,
+        Direita
     }
 }

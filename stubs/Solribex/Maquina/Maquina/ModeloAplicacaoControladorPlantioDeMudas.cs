@@ -12,6 +12,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPl
     public class ModeloAplicacaoControladorPlantioDeMudas : ObjetoObservavel
     {
         private Trabalho trabalhoSelecionado;
+        private bool perspectiveMode;
+        private bool pintarTrajetoria = true;
 
         public ModeloAplicacaoControladorPlantioDeMudas(ControladorPlantioDeMudas controlador)
         {
@@ -19,6 +21,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPl
             Sensores = new SensoresPlantioDeMudas(this);
             Indicadores = new IndicadoresPlantioDeMudas(this);
             ComandoCarregarTrabalho = new Comando(CarregarTrabalho);
+            ComandoAlteraParametro = new Comando(() => Controlador.EnviarParametrosAsync(DispositivoControlandoParametroTpAplicacao.Parametros));
             controlador.PropertyChanged += (s, e) => AoMudar(e.PropertyName);
             controlador.StatusSensorPosicao.PropertyChanged += (s, e) => AoMudar(e.PropertyName);
             DispositivoControlandoParametroTpAplicacao.Parametros.PropertyChanged += (s, e) => AoMudar(e.PropertyName);
@@ -32,6 +35,18 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPl
 
         /// <summary>Loads the job named by the device session.</summary>
         public ICommand ComandoCarregarTrabalho { get; }
+
+        /// <summary>Sends the live application parameters to the controller.</summary>
+        public ICommand ComandoAlteraParametro { get; }
+
+        /// <summary>Live GPS receiver settings.</summary>
+        public ParametrosGps ParametrosGps { get; } = new ParametrosGps();
+
+        /// <summary>Map seen in perspective (3D) rather than from above (2D).</summary>
+        public bool PerspectiveMode { get => perspectiveMode; set => Definir(ref perspectiveMode, value); }
+
+        /// <summary>Whether the map paints the machine's trajectory.</summary>
+        public bool PintarTrajetoria { get => pintarTrajetoria; set => Definir(ref pintarTrajetoria, value); }
 
         /// <summary>Live application parameters (what the controller was last told).</summary>
         public DispositivoControlandoParametroTpAplicacao DispositivoControlandoParametroTpAplicacao { get; } = new DispositivoControlandoParametroTpAplicacao();
@@ -57,6 +72,12 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPl
 
         private void AoMudar(string propriedade)
         {
+            if (propriedade == nameof(ControladorPlantioDeMudas.NumeroDoTrabalho))
+            {
+                // The device names its job by number; the session keeps it as an identity.
+                int numero = Controlador.NumeroDoTrabalho;
+                SessaoDoDispositivo.IdentidadeTrabalho = numero == 0 ? (Guid?)null : new Guid(numero, 0, 0, new byte[8]);
+            }
             if (propriedade == nameof(DistanceToLine) || propriedade == nameof(LineNumber) || propriedade == nameof(ArrowOn))
             {
                 Notificar(propriedade);

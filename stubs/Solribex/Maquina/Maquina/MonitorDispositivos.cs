@@ -5,13 +5,32 @@ using Solribex.Mathematics.Model.Geographic;
 
 namespace Solribex.Maquina.Controladores.ModeloApresentacao
 {
+    /// <summary>
+    /// Keeps what the devices report: the working vehicles, the controllers and the telemetry layers. While the controller is
+    /// on, each position the GPS reports extends the current continuous trail (a new trail each time it is switched on), and
+    /// each hole marked adds the position where it was marked to the point layer.
+    /// </summary>
     public class MonitorDispositivos
     {
+        private readonly ControladorPlantioDeMudas controlador;
+        private ObservableCollection<GeographicPosition> trilhaAtual;
+        private long covasRegistradas;
+
         public MonitorDispositivos(ControladorPlantioDeMudas controlador)
         {
+            this.controlador = controlador;
             var maquina = new DispositivoTrabalhando("Máquina", new StatusDispositivo(controlador.StatusSensorPosicao));
             MonitorDispositivosTrabalhando = new MonitorDispositivosTrabalhando(maquina);
             MonitorControladores = new MonitorControladores(controlador);
+            covasRegistradas = controlador.QuantidadeDeCovas;
+            controlador.PropertyChanged += (s, e) => AoMudarControlador(e.PropertyName);
+            controlador.StatusSensorPosicao.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName == nameof(StatusSensorPosicao.Posicao))
+                {
+                    RegistrarPosicao();
+                }
+            };
         }
 
         public MonitorDispositivosTrabalhando MonitorDispositivosTrabalhando { get; }
@@ -29,6 +48,42 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao
         public ObservableCollection<ObservableCollection<GeographicPosition>> ColecaoDeColecaoTelemetriaPontual { get; } = new ObservableCollection<ObservableCollection<GeographicPosition>>();
 
         public ObservableCollection<ObservableCollection<GeographicPosition>> ColecaoDeColecaoTelemetriaPontualResumida { get; } = new ObservableCollection<ObservableCollection<GeographicPosition>>();
+
+        private void AoMudarControlador(string propriedade)
+        {
+            if (propriedade == nameof(ControladorPlantioDeMudas.Ligado))
+            {
+                trilhaAtual = null;
+                RegistrarPosicao();
+            }
+            else if (propriedade == nameof(ControladorPlantioDeMudas.QuantidadeDeCovas))
+            {
+                long covas = controlador.QuantidadeDeCovas;
+                if (covas > covasRegistradas)
+                {
+                    if (ColecaoDeColecaoTelemetriaPontual.Count == 0)
+                    {
+                        ColecaoDeColecaoTelemetriaPontual.Add(new ObservableCollection<GeographicPosition>());
+                    }
+                    ColecaoDeColecaoTelemetriaPontual[0].Add(controlador.StatusSensorPosicao.Posicao);
+                }
+                covasRegistradas = covas;
+            }
+        }
+
+        private void RegistrarPosicao()
+        {
+            if (!controlador.Ligado)
+            {
+                return;
+            }
+            if (trilhaAtual == null)
+            {
+                trilhaAtual = new ObservableCollection<GeographicPosition>();
+                ColecaoDeColecaoTelemetriaContinua.Add(trilhaAtual);
+            }
+            trilhaAtual.Add(controlador.StatusSensorPosicao.Posicao);
+        }
     }
 
     public class MonitorDispositivosTrabalhando : ObjetoObservavel

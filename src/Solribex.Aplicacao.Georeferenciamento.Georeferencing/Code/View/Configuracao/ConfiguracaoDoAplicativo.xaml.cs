@@ -12,6 +12,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
     {
         private sealed partial class n
         {
+            internal object[] parentValues;
             private const string NomeDaPagina = "configuracaoDoAplicativo";
             private const string CaminhoControlador = "ModeloApresentacao.ControladorDePlantioViewModel.";
             private const string CaminhoParametros = CaminhoControlador + "DispositivoControlandoParametroTpAplicacaoClone.Parametros.";

@@ -99,6 +99,14 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
                 markingPresenter.SetBinding(ContentPresenter.ValueProperty, new Binding("ModeloApresentacao.ControladorDePlantioViewModel.TipoControlador", source: rootPage));
                 contentGrid.Children.Add(markingPresenter);
 
+                var configurationPresenter = new ContentPresenter();
+                Grid.SetRow(configurationPresenter, 4);
+                Grid.SetColumn(configurationPresenter, 1);
+                Grid.SetColumnSpan(configurationPresenter, 3);
+                configurationPresenter.ItemTemplate = (DataTemplate)FindResource("SelectorConfiguracao");
+                configurationPresenter.SetBinding(ContentPresenter.ValueProperty, new Binding("ModeloApresentacao.ControladorDePlantioViewModel.TipoControlador", source: rootPage));
+                contentGrid.Children.Add(configurationPresenter);
+
                 rootGrid.Children.Add(contentGrid);
 
                 // Side panel
