@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
+using Rg.Plugins.Popup.Services;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.EstilosDaAplicacao;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.InversaoDependencia;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View;
@@ -27,6 +28,7 @@ namespace Georeferencing.Example
         public Host()
         {
             SynchronizationContext.SetSynchronizationContext(fila);
+            PopupNavigation.Instance.PopAllAsync();
             Application.Current = new Application { MainPage = new NavigationPage() };
             foreach (Func<ResourceDictionary> estilos in new Func<ResourceDictionary>[] { () => new Cores(), () => new EstilosDeLayouts(), () => new EstilosDeComponentes(), () => new EstilosDoRoot(), () => new EstilosDeConfiguracao(), () => new EstiloDePopUp() })
             {
@@ -67,8 +69,8 @@ namespace Georeferencing.Example
                 case "fora": TextRenderer.TapOutside(); break;
                 case "back": TextRenderer.Back(); break;
                 case "type":
-                    string[] nomeValor = argumento.Split(' ', 2);
-                    TextRenderer.Type(nomeValor[0], nomeValor.Length > 1 ? nomeValor[1] : string.Empty);
+                    int espaco = argumento.LastIndexOf(' ');
+                    TextRenderer.Type(espaco < 0 ? argumento : argumento.Substring(0, espaco), espaco < 0 ? string.Empty : argumento.Substring(espaco + 1));
                     break;
                 case "maquina":
                     string[] leitura = argumento.Split(' ', 2);

@@ -251,10 +251,12 @@ namespace Xamarin.Forms
         public static void Type(string name, string value)
         {
             var page = RequireTopPage();
-            var named = VisibleElements(page).FirstOrDefault(e => e.StyleId == name)
-                ?? throw new InvalidOperationException("Nothing named \"" + name + "\" on " + page.GetType().Name);
-            var target = VisibleElements(named).FirstOrDefault(e => e is Entry || e is Picker)
-                ?? throw new InvalidOperationException("\"" + name + "\" is not an Entry or a Picker");
+            var visible = VisibleElements(page).ToList();
+            var named = visible.FirstOrDefault(e => e.StyleId == name);
+            // Not a name: the label with that text, and the first Entry or Picker after it.
+            var labelled = named == null ? visible.FindIndex(e => e is Label && TextOf(e) != null && Simplified(TextOf(e)).StartsWith(Simplified(name), StringComparison.OrdinalIgnoreCase)) : -1;
+            var target = (named != null ? VisibleElements(named) : labelled >= 0 ? visible.Skip(labelled) : Enumerable.Empty<VisualElement>()).FirstOrDefault(e => e is Entry || e is Picker)
+                ?? throw new InvalidOperationException("No Entry or Picker named or labelled \"" + name + "\" on " + page.GetType().Name);
             if (!IsEnabled(target))
             {
                 throw new InvalidOperationException("\"" + name + "\" is disabled");
@@ -273,6 +275,8 @@ namespace Xamarin.Forms
             }
             picker.SetValueFromRenderer(Picker.SelectedIndexProperty, index);
         }
+
+        private static string Simplified(string text) => string.Join(" ", text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)).TrimEnd(':');
 
         // The back button: the top page handles it, or is closed (a pop-up is removed, a pushed page popped).
         public static void Back()
