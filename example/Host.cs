@@ -69,8 +69,7 @@ namespace Georeferencing.Example
                 case "fora": TextRenderer.TapOutside(); break;
                 case "back": TextRenderer.Back(); break;
                 case "type":
-                    int espaco = argumento.LastIndexOf(' ');
-                    TextRenderer.Type(espaco < 0 ? argumento : argumento.Substring(0, espaco), espaco < 0 ? string.Empty : argumento.Substring(espaco + 1));
+                    Digitar(argumento);
                     break;
                 case "maquina":
                     string[] leitura = argumento.Split(' ', 2);
@@ -81,6 +80,22 @@ namespace Georeferencing.Example
             }
             fila.Esvaziar();
             return TextRenderer.Render();
+        }
+
+        // "type <x:Name or label> <value>": both may hold spaces; the longest target that exists is taken.
+        private static void Digitar(string argumento)
+        {
+            for (int espaco = argumento.LastIndexOf(' '); ; espaco = argumento.LastIndexOf(' ', espaco - 1))
+            {
+                try
+                {
+                    TextRenderer.Type(espaco < 0 ? argumento : argumento.Substring(0, espaco), espaco < 0 ? string.Empty : argumento.Substring(espaco + 1));
+                    return;
+                }
+                catch (InvalidOperationException) when (espaco > 0)
+                {
+                }
+            }
         }
 
         /// <summary>The UI thread's queue: work posted to it runs when the host is idle, one item at a time.</summary>

@@ -225,26 +225,34 @@ namespace Xamarin.Forms
                 ?? throw new InvalidOperationException("Nothing named or showing \"" + textOrName + "\" on " + page.GetType().Name + ":\n" + Render());
         }
 
-        // A tap reaches the tap gesture recognizers of the element found or of its nearest ancestor that has them.
+        // A tap reaches the tap gesture recognizers of the element found or of its nearest ancestor that has them;
+        // a label that cannot be tapped stands for the first tappable element after it (the button it labels).
         public static void Tap(string textOrName)
         {
             var found = Find(textOrName);
+            var visible = VisibleElements(RequireTopPage()).ToList();
+            var view = Tappable(found) ?? (found is Label ? visible.Skip(visible.IndexOf(found) + 1).Select(Tappable).FirstOrDefault(v => v != null) : null)
+                ?? throw new InvalidOperationException("\"" + textOrName + "\" (" + found.GetType().Name + ") cannot be tapped");
+            if (!IsEnabled(view))
+            {
+                throw new InvalidOperationException("\"" + textOrName + "\" is disabled");
+            }
+            foreach (var recognizer in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
+            {
+                recognizer.SendTapped(view);
+            }
+        }
+
+        private static View Tappable(Element found)
+        {
             for (Element element = found; element != null; element = element.Parent)
             {
                 if (element is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
                 {
-                    if (!IsEnabled(view))
-                    {
-                        throw new InvalidOperationException("\"" + textOrName + "\" is disabled");
-                    }
-                    foreach (var recognizer in view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList())
-                    {
-                        recognizer.SendTapped(view);
-                    }
-                    return;
+                    return view;
                 }
             }
-            throw new InvalidOperationException("\"" + textOrName + "\" (" + found.GetType().Name + ") cannot be tapped");
+            return null;
         }
 
         // Entry: sets its text; Picker: selects the item showing that text, or the index given.

@@ -66,6 +66,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.S
             try
             {
                 SetValue(PropriedadeNumero, Converter(numero));
+                SetValue(NumberProperty, Converter(numero));
             }
             finally
             {
