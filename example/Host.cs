@@ -12,6 +12,7 @@ using Solribex.Aplicacao.Georeferenciamento.Georeferencing.InversaoDependencia;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.PopUp;
+using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Drawing.Application.Screens.SinglePrecision;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Controladores;
@@ -57,6 +58,9 @@ namespace Georeferencing.Example
 
         /// <summary>The main page, for a user session.</summary>
         public Task<global::Void> AbrirRoot() => Executar(Obter<Root>(), (new SessaoUsuario("operador"), false, new SinglePrecisionScreenFactory()));
+
+        /// <summary>The app chooser.</summary>
+        public Task<global::Void> AbrirAplicativos() => Executar(Obter<TelaAplicativosApresentacao>(), global::Void.Value);
 
         /// <summary>Runs one line of the example's commands and returns the page on top as text.</summary>
         public string Comando(string linha)

@@ -11,7 +11,14 @@ namespace Georeferencing.Example
         public static int Main(string[] args)
         {
             var host = new Host();
-            host.AbrirRoot();
+            if (args.Length > 0 && args[0] == "aplicativos")
+            {
+                host.AbrirAplicativos();
+            }
+            else
+            {
+                host.AbrirRoot();
+            }
             Console.WriteLine(TextRenderer.Render());
             string linha;
             while ((linha = Console.ReadLine()) != null && linha.Trim() != "quit")

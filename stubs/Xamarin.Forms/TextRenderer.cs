@@ -231,7 +231,7 @@ namespace Xamarin.Forms
         {
             var found = Find(textOrName);
             var visible = VisibleElements(RequireTopPage()).ToList();
-            var view = Tappable(found) ?? (found is Label ? visible.Skip(visible.IndexOf(found) + 1).Select(Tappable).FirstOrDefault(v => v != null) : null)
+            var view = Tappable(found) ?? (found is Label && Simplified(TextOf(found)) == Simplified(textOrName) ? visible.Skip(visible.IndexOf(found) + 1).Select(Tappable).FirstOrDefault(v => v != null) : null)
                 ?? throw new InvalidOperationException("\"" + textOrName + "\" (" + found.GetType().Name + ") cannot be tapped");
             if (!IsEnabled(view))
             {

@@ -53,6 +53,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
             this.BtnManobra = new SynchronizedCommand(TaskBtnManobra, SynchronizationBehavior.BlockFunction, true);
             #endregion
 
+            BtnRealinharEsquerda = Conteudo.ComandoRealinharEsquerda;
+            BtnRealinharCentral = Conteudo.ComandoRealinharCentral;
+            BtnRealinharDireita = Conteudo.ComandoRealinharDireita;
             InitializeComponent();
         }
 
@@ -121,6 +124,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
 
         private void TaskBtnManobra()
         {
+            Conteudo.ComandoManobra.Execute(null);
         }
     }
 }

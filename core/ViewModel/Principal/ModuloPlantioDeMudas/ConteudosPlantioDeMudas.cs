@@ -81,8 +81,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
 
     /// <summary>
     /// Navegação content: map, guidance, the view menu and the realignment menu. ComandoManobra shows or hides the
-    /// realignment buttons; each realignment sends the controller its side and hides them; ComandoPintarTrajetoria
-    /// switches the painting of the trajectory on the model.
+    /// realignment buttons; each realignment sends the controller its side and hides them.
     /// </summary>
     public abstract class ConteudoNavegacaoPlantioDeMudasViewModel : ConteudoMapaPlantioDeMudasViewModel
     {
@@ -92,28 +91,18 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
             ComandoRealinharEsquerda = new SynchronizedCommand(() => Realinhar(LadoRealinhamento.Esquerda));
             ComandoRealinharCentral = new SynchronizedCommand(() => Realinhar(LadoRealinhamento.Centro));
             ComandoRealinharDireita = new SynchronizedCommand(() => Realinhar(LadoRealinhamento.Direita));
-            ComandoPintarTrajetoria = new SynchronizedCommand(() =>
-            {
-                var modelo = ConfiguracaoPlantioDeMudas?.ModeloAplicacaoControladorPlantioDeMudas;
-                if (modelo != null)
-                {
-                    modelo.PintarTrajetoria = !modelo.PintarTrajetoria;
-                }
-            });
         }
 
         /// <summary>The realignment buttons (left, centre, right) show.</summary>
         public bool MenuRealinhamento { get; set; }
 
-        public ICommand ComandoManobra { get; }
+        public SynchronizedCommand ComandoManobra { get; }
 
-        public ICommand ComandoRealinharEsquerda { get; }
+        public SynchronizedCommand ComandoRealinharEsquerda { get; }
 
-        public ICommand ComandoRealinharCentral { get; }
+        public SynchronizedCommand ComandoRealinharCentral { get; }
 
-        public ICommand ComandoRealinharDireita { get; }
-
-        public ICommand ComandoPintarTrajetoria { get; }
+        public SynchronizedCommand ComandoRealinharDireita { get; }
 
         private void Realinhar(LadoRealinhamento lado)
         {

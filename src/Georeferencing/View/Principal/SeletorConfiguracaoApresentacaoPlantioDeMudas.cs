@@ -86,6 +86,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                 CriarBarraDireitaNavegacaoGeo();
             }
 
+            if (ModeloApresentacao is SeletorPlantioDeMudasNenhum)
+            {
+                CriarBarraDireitaNavegacaoNenhum();
+            }
+
             BarrasLateraisVisiveis = true;
 
             if (botaoConfiguracao != null)

@@ -316,7 +316,7 @@ public partial class ConteudoCentralNavegacaoMarcadorDeCovasSimulado : ContentVi
         botao.SetValue(BotaoComImagem.ImagemProperty, imagem);
         botao.SetValue(BotaoComImagem.TamanhoTextoProperty, 15f);
         botao.SetValue(BotaoComImagem.TextoProperty, texto);
-        botao.SetValue(Layout.PaddingProperty, new Thickness(0));
+        botao.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
         botao.SetValue(Xamarin.Forms.View.MarginProperty, new Thickness(0));
         return botao;
     }

@@ -28,6 +28,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
             BtnPerspectivaTresD = new SynchronizedCommand(PerspectivaTresD, SynchronizationBehavior.Freeze, true);
             BtnManobra = new SynchronizedCommand(TaskBtnManobra, SynchronizationBehavior.Freeze, true);
 
+            BtnRealinharEsquerda = Conteudo.ComandoRealinharEsquerda;
+            BtnRealinharCentral = Conteudo.ComandoRealinharCentral;
+            BtnRealinharDireita = Conteudo.ComandoRealinharDireita;
             InitializeComponent();
         }
 
@@ -123,6 +126,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
 
         private void TaskBtnManobra()
         {
+            Conteudo.ComandoManobra.Execute(null);
         }
     }
 }

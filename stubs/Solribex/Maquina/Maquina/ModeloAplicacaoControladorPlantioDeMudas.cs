@@ -13,7 +13,6 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPl
     {
         private Trabalho trabalhoSelecionado;
         private bool perspectiveMode;
-        private bool pintarTrajetoria = true;
 
         public ModeloAplicacaoControladorPlantioDeMudas(ControladorPlantioDeMudas controlador)
         {
@@ -44,9 +43,6 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPl
 
         /// <summary>Map seen in perspective (3D) rather than from above (2D).</summary>
         public bool PerspectiveMode { get => perspectiveMode; set => Definir(ref perspectiveMode, value); }
-
-        /// <summary>Whether the map paints the machine's trajectory.</summary>
-        public bool PintarTrajetoria { get => pintarTrajetoria; set => Definir(ref pintarTrajetoria, value); }
 
         /// <summary>Live application parameters (what the controller was last told).</summary>
         public DispositivoControlandoParametroTpAplicacao DispositivoControlandoParametroTpAplicacao { get; } = new DispositivoControlandoParametroTpAplicacao();

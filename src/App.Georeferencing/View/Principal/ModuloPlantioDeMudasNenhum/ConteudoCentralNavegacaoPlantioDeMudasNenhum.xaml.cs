@@ -30,7 +30,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         {
             Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
             Conteudo = seletorRootConteudoConfiguracaoViewModel;
-            BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista);
+            BtnVistaGeo = new SynchronizedCommand(TaskBtnVistaGeo);
             BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista);
             BtnZoomIn = new SynchronizedCommand(ZoomIn);
             BtnZoomOut = new SynchronizedCommand(ZoomOut);
@@ -89,6 +89,14 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         {
             TaskBtnFecharMenuVista();
         }
+        private void TaskBtnVistaGeo()
+        {
+            if (Conteudo.MenuVistaAbre && !Conteudo.MenuVistaFecha)
+            {
+                Conteudo.MenuVistaAbre = false;
+                Conteudo.MenuVistaFecha = true;
+            }
+        }
         private void TaskBtnFecharMenuVista()
         {
             if (!Conteudo.MenuVistaAbre && Conteudo.MenuVistaFecha)
@@ -99,16 +107,20 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         }
         private void TaskBtnManobra()
         {
+            Conteudo.ComandoManobra.Execute(null);
         }
 
         private void TaskBtnRealinhamentoDireita()
         {
+            Conteudo.ComandoRealinharDireita.Execute(null);
         }
         private void TaskBtnRealinhamentoCentral()
         {
+            Conteudo.ComandoRealinharCentral.Execute(null);
         }
         private void TaskBtnRealinhamentoEsquerda()
         {
+            Conteudo.ComandoRealinharEsquerda.Execute(null);
         }
         #endregion
     }

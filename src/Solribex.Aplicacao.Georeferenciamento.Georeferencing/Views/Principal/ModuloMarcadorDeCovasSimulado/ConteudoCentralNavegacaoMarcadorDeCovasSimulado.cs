@@ -10,6 +10,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConteudoCentralNavegacaoMarcadorDeCovasSimulado : ContentView
     {
+        private ConteudoCentralNavegacaoMarcadorDeCovasSimulado telaConteudoCentralNavegacaoSimulado;
+        private Solribex.Presentation.View.Components.XamarinForms.Maquina.Components.MapaShapeMaquinaUI MapaShapeMaquinaUiComponent;
+
         #region Construção
         [Injectable]
         public ConteudoCentralNavegacaoMarcadorDeCovasSimulado(
@@ -60,6 +63,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
                 SynchronizationBehavior.Block,
                 controlEnablement: true);
 
+            BtnRealinharEsquerda = Conteudo.ComandoRealinharEsquerda;
+            BtnRealinharCentral = Conteudo.ComandoRealinharCentral;
+            BtnRealinharDireita = Conteudo.ComandoRealinharDireita;
             InitializeComponent();
         }
 
@@ -218,7 +224,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
         private void TaskBtnManobra()
         {
-
+            Conteudo.ComandoManobra.Execute(null);
         }
         #endregion
     }

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.ModuloPlantioDeMudasNenhum
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConteudoCentralOperacaoPlantioDeMudasNenhum : ContentView
     {
         private void InitializeComponent()

@@ -49,6 +49,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         public SynchronizedCommand BtnPerspectivaDoisD { get; set; }
         public SynchronizedCommand BtnPerspectivaTresD { get; set; }
         public SynchronizedCommand BtnManobra { get; set; }
+        public SynchronizedCommand BtnRealinharEsquerda => Conteudo.ComandoRealinharEsquerda;
+        public SynchronizedCommand BtnRealinharCentral => Conteudo.ComandoRealinharCentral;
+        public SynchronizedCommand BtnRealinharDireita => Conteudo.ComandoRealinharDireita;
 
         public ConteudoCentralNavegacaoMarcadorDeCovasViewModel Conteudo
         {
@@ -118,7 +121,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
         void TaskBtnManobra()
         {
-            
+            Conteudo.ComandoManobra.Execute(null);
         }
     }
 }

@@ -46,6 +46,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
         public SynchronizedCommand BtnPerspectivaDoisD { get; set; }
         public SynchronizedCommand BtnPerspectivaTresD { get; set; }
         public SynchronizedCommand BtnManobra { get; set; }
+        public SynchronizedCommand BtnRealinharEsquerda => Conteudo.ComandoRealinharEsquerda;
+        public SynchronizedCommand BtnRealinharCentral => Conteudo.ComandoRealinharCentral;
+        public SynchronizedCommand BtnRealinharDireita => Conteudo.ComandoRealinharDireita;
 
         public ConteudoCentralNavegacaoGeoViewModel Conteudo
         {
@@ -108,7 +111,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
         void TaskBtnManobra()
         {
-
+            Conteudo.ComandoManobra.Execute(null);
         }
     }
 }

@@ -10,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.SensorDeMudasSimulado
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConteudoCentralNavegacaoSensorDeMudasSimulado : ContentView
     {
 		private static readonly Color CorClara = Color.FromHex("#FAFAFA");
@@ -19,11 +18,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
 
 		private ConteudoCentralNavegacaoSensorDeMudasSimulado telaConteudoCentralNavegacaoSensorDeMudasSimulado;
 		private MapaShapeMaquinaUI MapaShapeMaquinaUiComponent;
-
-		public ConteudoCentralNavegacaoSensorDeMudasSimulado ()
-		{
-			InitializeComponent ();
-		}
 
 		private void InitializeComponent()
 		{
@@ -306,7 +300,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
 			botao.SetValue(BotaoComImagem.ImagemProperty, imagem);
 			botao.SetValue(BotaoComImagem.TamanhoTextoProperty, 15f);
 			botao.SetValue(BotaoComImagem.TextoProperty, texto);
-			botao.SetValue(Layout.PaddingProperty, new Thickness(0));
+			botao.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0));
 			botao.Margin = new Thickness(0);
 			return botao;
 		}
