@@ -115,6 +115,16 @@ namespace Xamarin.Forms
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
     }
 
+    public class NavigationEventArgs : EventArgs
+    {
+        public NavigationEventArgs(Page page)
+        {
+            Page = page;
+        }
+
+        public Page Page { get; }
+    }
+
     public class NavigationPage : Page
     {
         public static readonly BindableProperty HasNavigationBarProperty = BindableProperty.CreateAttached("HasNavigationBar", typeof(bool), typeof(NavigationPage), true);
@@ -138,6 +148,8 @@ namespace Xamarin.Forms
         public static void SetHasNavigationBar(BindableObject page, bool value) => page.SetValue(HasNavigationBarProperty, value);
 
         internal INavigation PageNavigation { get; }
+
+        public event EventHandler<NavigationEventArgs> Popped;
 
         public Page CurrentPage => stack.Count > 0 ? stack[stack.Count - 1] : null;
 
@@ -237,6 +249,7 @@ namespace Xamarin.Forms
                 }
                 var page = owner.CurrentPage;
                 RemoveCurrent();
+                owner.Popped?.Invoke(owner, new NavigationEventArgs(page));
                 return Task.FromResult(page);
             }
 

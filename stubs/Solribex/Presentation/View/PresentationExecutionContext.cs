@@ -45,12 +45,35 @@ namespace Solribex.Presentation.View
                 await navegacaoUsada.Navigation.PushAsync(pagina);
             }
 
+            // The back button may pop the page without its step finishing it: that ends the step with no result.
+            var cancelamento = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+            EventHandler<NavigationEventArgs> aoRetirar = (sender, e) =>
+            {
+                if (e.Page == pagina)
+                {
+                    cancelamento.Cancel();
+                }
+            };
+            if (navegacaoUsada != null)
+            {
+                navegacaoUsada.Popped += aoRetirar;
+            }
+
             try
             {
-                return await presenter.RunAsync(input, this, cancellationToken);
+                return await presenter.RunAsync(input, this, cancelamento.Token);
+            }
+            catch (OperationCanceledException) when (!cancellationToken.IsCancellationRequested)
+            {
+                return default;
             }
             finally
             {
+                if (navegacaoUsada != null)
+                {
+                    navegacaoUsada.Popped -= aoRetirar;
+                }
+                cancelamento.Dispose();
                 if (popup != null)
                 {
                     if (PopupNavigation.Instance.PopupStack.Contains(popup))
