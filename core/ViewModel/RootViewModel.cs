@@ -78,8 +78,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel
         /// <summary>Real spacing between holes: distance travelled ÷ holes marked, m.</summary>
         public double DoseReal { get; private set; }
 
-        public long TotalDeCovas { get; private set; }
-
         /// <summary>Holes marked ÷ worked area.</summary>
         public double CovasPorHectare { get; private set; }
 
@@ -110,7 +108,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel
             long covas = controlador.QuantidadeDeCovas;
             AreaAtual = distancia * modelo.DispositivoControlandoParametroTpAplicacao.Parametros.DistanciaEntreLinhas / 10000.0;
             ProdutividadeAtual = controlador.HorasTrabalhadas > 0 ? AreaAtual / controlador.HorasTrabalhadas : 0;
-            TotalDeCovas = covas;
             DoseReal = covas > 0 ? distancia / covas : 0;
             CovasPorHectare = AreaAtual > 0 ? covas / AreaAtual : 0;
             OperacaoEstadoBtnMarcarCova = controlador.MarcadorAcionado ? EstadosDoBotao.Pressionado : EstadosDoBotao.NormalDesabilitado;

@@ -19,9 +19,4 @@ public static class TaskExtensions
     {
         return task;
     }
-
-    public static Task WithSync(this Task task)
-    {
-        return task;
-    }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.PopUp;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesNodo;
@@ -14,6 +15,7 @@ namespace Georeferencing.Tests
         {
             var terminal = new Terminal();
             Assert.Contains("== Page Root \"AreaDeApontamento\" ==", terminal.Tela);
+            Assert.Contains("Label \"Covas/Ha:\"\n  Label \"0,00\"", terminal.Tela);
 
             string tela = terminal.Fazer("maquina Velocidade 7.5", "maquina DistanciaPercorrida 2000", "maquina QuantidadeDeCovas 800", "maquina HorasTrabalhadas 0.5");
 
@@ -57,6 +59,15 @@ namespace Georeferencing.Tests
             terminal.Fazer("tap Dose teórica", "type Distância entre covas 9", "tap Cancelar");
             Assert.Empty(terminal.Host.Maquina.ComandosRecebidos);
 
+            var carregando = new System.Collections.Generic.List<bool>();
+            var doseTeorica = terminal.Host.Obter<ConfiguracaoDoseTeoricaViewModel>();
+            ((System.ComponentModel.INotifyPropertyChanged)doseTeorica).PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(doseTeorica.ExibirCarregamento))
+                {
+                    carregando.Add(doseTeorica.ExibirCarregamento);
+                }
+            };
             string tela = terminal.Fazer("tap Dose teórica");
             Assert.Contains("Entry = \"2\"", tela);
             tela = terminal.Fazer("type Distância entre covas 2,5", "type Distância entre linhas 3,2", "tap Confirmar");
@@ -64,6 +75,7 @@ namespace Georeferencing.Tests
             Assert.Contains("== Page Root", tela);
             Assert.Contains("Label \"2,5\"", tela);
             Assert.Equal(new[] { "EnviarParametros" }, terminal.Host.Maquina.ComandosRecebidos);
+            Assert.Equal(new[] { true, false }, carregando);
             Assert.Equal(2.5, terminal.Host.Maquina.ParametrosRecebidos.DistanciaEntreCovasEmMetrosNoDoseTeorica);
             Assert.Equal(3.2, terminal.Host.Maquina.ParametrosRecebidos.DistanciaEntreCovasEmLinhasNaDoseTeorica);
         }

@@ -31,8 +31,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Co
 
         public enum TipoMarcadorDeCova
         {
-            Simples,
-            Avancado
         }
     }
 }

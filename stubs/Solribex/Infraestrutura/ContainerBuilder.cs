@@ -94,11 +94,6 @@ namespace Solribex.Infraestrutura.Dependency
             return new ContainerRegistration(typeof(T), new[] { typeof(T) }, true);
         }
 
-        protected static ContainerRegistration CreateTransient<T>()
-        {
-            return new ContainerRegistration(typeof(T), new[] { typeof(T) }, false);
-        }
-
         private static void Registrar(IServiceCollection services, ContainerRegistration registro)
         {
             var tipo = registro.ImplementationType;

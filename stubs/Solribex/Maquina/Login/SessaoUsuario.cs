@@ -3,14 +3,8 @@ namespace Solribex.Aplicacao.Login.Aplicacao.Login
 {
     public class SessaoUsuario
     {
-        public SessaoUsuario(string loginSessaoUsuario, bool? plantioAtual = null)
+        public SessaoUsuario(string loginSessaoUsuario)
         {
-            LoginSessaoUsuario = loginSessaoUsuario;
-            PlantioAtual = plantioAtual;
         }
-
-        public string LoginSessaoUsuario { get; }
-
-        public bool? PlantioAtual { get; set; }
     }
 }

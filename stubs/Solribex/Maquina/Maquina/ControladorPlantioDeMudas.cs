@@ -31,7 +31,6 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
         private double translado;
         private double totalHa;
         private int numeroDoTrabalho;
-        private bool inicializado;
         private Parametros parametrosRecebidos;
         private MetasSensor metasRecebidas;
         private ParametrosGps parametrosGpsRecebidos;
@@ -63,10 +62,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
             };
         }
 
-        /// <summary>Names accepted by <see cref="Reportar"/>.</summary>
-        public IEnumerable<string> NomesDasLeituras => leituras.Keys;
-
-        /// <summary>The device reports a reading (name as in <see cref="NomesDasLeituras"/>, case ignored).</summary>
+        /// <summary>The device reports a reading (case ignored).</summary>
         public void Reportar(string leitura, double valor)
         {
             if (leitura == null || !leituras.TryGetValue(leitura, out Action<double> definir))
@@ -135,9 +131,6 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
 
         public bool Ligado { get => ligado; private set => Definir(ref ligado, value); }
 
-        /// <summary>Work started (Inicializar) and not yet finished (Finalizar).</summary>
-        public bool Inicializado { get => inicializado; private set => Definir(ref inicializado, value); }
-
         /// <summary>Copy of the last parameters received (null before any).</summary>
         public Parametros ParametrosRecebidos { get => parametrosRecebidos; private set => Definir(ref parametrosRecebidos, value); }
 
@@ -176,14 +169,12 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
         public void Inicializar()
         {
             Registrar("Inicializar");
-            Inicializado = true;
         }
 
         /// <summary>Finishes the work (Nenhum module).</summary>
         public void Finalizar()
         {
             Registrar("Finalizar");
-            Inicializado = false;
         }
 
         /// <summary>Moves the guidance line to the machine: its left side, centre or right side.</summary>

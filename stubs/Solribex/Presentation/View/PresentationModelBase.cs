@@ -13,8 +13,6 @@ namespace Solribex.Presentation.View
     {
         private TaskCompletionSource<TOut> conclusao;
 
-        protected TIn Input { get; private set; }
-
         protected PresentationExecutionContext Context { get; private set; }
 
         protected bool IsRunning => conclusao != null;
@@ -23,7 +21,6 @@ namespace Solribex.Presentation.View
         {
             var tarefa = new TaskCompletionSource<TOut>();
             conclusao = tarefa;
-            Input = input;
             Context = context;
             using (cancellationToken.Register(() => tarefa.TrySetCanceled(cancellationToken)))
             {

@@ -21,7 +21,6 @@ namespace Solribex.Presentation.View
     public class SynchronizedCommand : ICommand
     {
         private readonly Action execute;
-        private readonly SynchronizationBehavior behavior;
         private readonly bool controlEnablement;
         private bool isEnabled = true;
         private bool executando;
@@ -29,7 +28,6 @@ namespace Solribex.Presentation.View
         public SynchronizedCommand(Action execute, SynchronizationBehavior behavior = default, bool controlEnablement = false)
         {
             this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
-            this.behavior = behavior;
             this.controlEnablement = controlEnablement;
         }
 
@@ -40,19 +38,6 @@ namespace Solribex.Presentation.View
         }
 
         public event EventHandler CanExecuteChanged;
-
-        public bool IsEnabled
-        {
-            get => isEnabled;
-            set
-            {
-                if (isEnabled != value)
-                {
-                    isEnabled = value;
-                    CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-                }
-            }
-        }
 
         public bool CanExecute(object parameter)
         {

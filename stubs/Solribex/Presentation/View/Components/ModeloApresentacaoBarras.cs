@@ -49,35 +49,17 @@ namespace Solribex.Presentation.View.Components
     }
 
     /// <summary> Ícone da barra de status: uma imagem por estado. </summary>
-    public class ModeloApresentacaoIconeBarraStatus : INotifyPropertyChanged
+    public class ModeloApresentacaoIconeBarraStatus
     {
         private readonly Dictionary<EstadoIconeBarraStatus, string> imagens;
-        private EstadoIconeBarraStatus estado;
 
         public ModeloApresentacaoIconeBarraStatus(Dictionary<EstadoIconeBarraStatus, string> imagens)
         {
             this.imagens = imagens ?? new Dictionary<EstadoIconeBarraStatus, string>();
         }
 
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        public EstadoIconeBarraStatus Estado
-        {
-            get => estado;
-            set
-            {
-                if (estado != value)
-                {
-                    estado = value;
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Estado)));
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Imagem)));
-                }
-            }
-        }
-
-        /// <summary> Imagem do estado atual (a de Indefinido se o estado não tem imagem). </summary>
-        public string Imagem => imagens.TryGetValue(estado, out var imagem) ? imagem
-            : imagens.TryGetValue(EstadoIconeBarraStatus.Indefinido, out imagem) ? imagem : null;
+        /// <summary> Imagem do estado Indefinido (nada muda o estado de um ícone). </summary>
+        public string Imagem => imagens.TryGetValue(EstadoIconeBarraStatus.Indefinido, out var imagem) ? imagem : null;
     }
 
     /// <summary> Barra de status do topo: texto e ícones. </summary>

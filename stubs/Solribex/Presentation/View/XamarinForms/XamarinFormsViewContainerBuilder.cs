@@ -10,11 +10,7 @@ namespace Solribex.Presentation.View.XamarinForms.DependencyInversion
     {
         public XamarinFormsViewContainerBuilder(bool keepScreenOn)
         {
-            KeepScreenOn = keepScreenOn;
         }
-
-        /// <summary> Se a tela do terminal deve ficar ligada (o host é quem a mantém). </summary>
-        public bool KeepScreenOn { get; }
 
         public override void Register(IServiceCollection services)
         {

@@ -11,8 +11,6 @@ namespace Solribex.Presentation.View.Components.Application
         ICommand ComandoClick { get; }
 
         string Titulo { get; }
-
-        string Imagem { get; }
     }
 
     /// <summary> Item de um menu de contexto: tocar nele executa o comando. </summary>
@@ -22,14 +20,11 @@ namespace Solribex.Presentation.View.Components.Application
         {
             ComandoClick = comandoClick;
             Titulo = titulo;
-            Imagem = imagem;
         }
 
         public ICommand ComandoClick { get; }
 
         public string Titulo { get; }
-
-        public string Imagem { get; }
     }
 
     public interface IModeloApresentacaoMenuContexto
@@ -37,8 +32,6 @@ namespace Solribex.Presentation.View.Components.Application
         ObservableCollection<IModeloApresentacaoItemMenu> ListaItens { get; }
 
         string Titulo { get; }
-
-        string Imagem { get; }
     }
 
     /// <summary> Menu de contexto: título e itens. </summary>
@@ -48,14 +41,11 @@ namespace Solribex.Presentation.View.Components.Application
         {
             ListaItens = listaItens ?? new ObservableCollection<IModeloApresentacaoItemMenu>();
             Titulo = titulo;
-            Imagem = imagem;
         }
 
         public ObservableCollection<IModeloApresentacaoItemMenu> ListaItens { get; }
 
         public string Titulo { get; }
-
-        public string Imagem { get; }
     }
 
     public interface IModeloApresentacaoDadoBotaoInterativoMenu

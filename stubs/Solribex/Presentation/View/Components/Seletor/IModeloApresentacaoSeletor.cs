@@ -22,24 +22,12 @@ namespace Solribex.Presentation.View.Components.Seletor
 
         ModeloApresentacaoBarraBotoesInterativos BarraTelas { get; set; }
 
-        ObservableCollection<IModeloApresentacaoConteudoPrincipal> ConteudosPrincipais { get; }
-
         IModeloApresentacaoConteudoPrincipal ConteudoAtual { get; }
 
         bool BarrasLateraisVisiveis { get; set; }
 
         ObservableCollection<IItemLog> ItemsTelaLog { get; }
 
-        bool TelaLogHabilitada { get; set; }
-
         bool TelaLogVisivel { get; set; }
-
-        void AdicionarItemTelaLog(IItemLog itemLog);
-
-        void EsconderTelaLog();
-
-        void ExibirTelaLog();
-
-        void LimparTelaLog();
     }
 }

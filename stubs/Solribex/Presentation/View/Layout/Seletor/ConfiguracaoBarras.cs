@@ -7,7 +7,6 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
     {
         Visivel,
         Fixo,
-        Expandido,
         Sempre
     }
 
@@ -76,39 +75,19 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
         public static readonly BindableProperty RaioBordaBotoesBiFasicosProperty = Criar("RaioBordaBotoesBiFasicos", typeof(float), 5f);
 
         public static FontAttributes GetAtributoFonteTituloBotoes(BindableObject view) => (FontAttributes)view.GetValue(AtributoFonteTituloBotoesProperty);
-        public static void SetAtributoFonteTituloBotoes(BindableObject view, FontAttributes value) => view.SetValue(AtributoFonteTituloBotoesProperty, value);
         public static FontAttributes GetAtributoFonteTituloBotoesBiFasicos(BindableObject view) => (FontAttributes)view.GetValue(AtributoFonteTituloBotoesBiFasicosProperty);
-        public static void SetAtributoFonteTituloBotoesBiFasicos(BindableObject view, FontAttributes value) => view.SetValue(AtributoFonteTituloBotoesBiFasicosProperty, value);
         public static Color GetCorBordaBotoes(BindableObject view) => (Color)view.GetValue(CorBordaBotoesProperty);
-        public static void SetCorBordaBotoes(BindableObject view, Color value) => view.SetValue(CorBordaBotoesProperty, value);
         public static Color GetCorBordaBotoesBiFasicos(BindableObject view) => (Color)view.GetValue(CorBordaBotoesBiFasicosProperty);
-        public static void SetCorBordaBotoesBiFasicos(BindableObject view, Color value) => view.SetValue(CorBordaBotoesBiFasicosProperty, value);
         public static Color GetCorFundoBotoes(BindableObject view) => (Color)view.GetValue(CorFundoBotoesProperty);
-        public static void SetCorFundoBotoes(BindableObject view, Color value) => view.SetValue(CorFundoBotoesProperty, value);
         public static Color GetCorFundoBotoesBiFasicos(BindableObject view) => (Color)view.GetValue(CorFundoBotoesBiFasicosProperty);
-        public static void SetCorFundoBotoesBiFasicos(BindableObject view, Color value) => view.SetValue(CorFundoBotoesBiFasicosProperty, value);
         public static Color GetCorFundoBotoesBiFasicosSelecionado(BindableObject view) => (Color)view.GetValue(CorFundoBotoesBiFasicosSelecionadoProperty);
-        public static void SetCorFundoBotoesBiFasicosSelecionado(BindableObject view, Color value) => view.SetValue(CorFundoBotoesBiFasicosSelecionadoProperty, value);
         public static Color GetCorFundoPrimaria(BindableObject view) => (Color)view.GetValue(CorFundoPrimariaProperty);
-        public static void SetCorFundoPrimaria(BindableObject view, Color value) => view.SetValue(CorFundoPrimariaProperty, value);
-        public static Color GetCorFundoSecundaria(BindableObject view) => (Color)view.GetValue(CorFundoSecundariaProperty);
-        public static void SetCorFundoSecundaria(BindableObject view, Color value) => view.SetValue(CorFundoSecundariaProperty, value);
         public static Color GetCorTituloBotoes(BindableObject view) => (Color)view.GetValue(CorTituloBotoesProperty);
-        public static void SetCorTituloBotoes(BindableObject view, Color value) => view.SetValue(CorTituloBotoesProperty, value);
         public static Color GetCorTituloBotoesBiFasicos(BindableObject view) => (Color)view.GetValue(CorTituloBotoesBiFasicosProperty);
-        public static void SetCorTituloBotoesBiFasicos(BindableObject view, Color value) => view.SetValue(CorTituloBotoesBiFasicosProperty, value);
-        public static ModoExibicaoBarra GetModoExibicaoBarra(BindableObject view) => (ModoExibicaoBarra)view.GetValue(ModoExibicaoBarraProperty);
-        public static void SetModoExibicaoBarra(BindableObject view, ModoExibicaoBarra value) => view.SetValue(ModoExibicaoBarraProperty, value);
-        public static OrdenacaoBotoesBarraBotoesInterativos GetOrdenacaoBotoesBarraBotoesInterativos(BindableObject view) => (OrdenacaoBotoesBarraBotoesInterativos)view.GetValue(OrdenacaoBotoesBarraBotoesInterativosProperty);
-        public static void SetOrdenacaoBotoesBarraBotoesInterativos(BindableObject view, OrdenacaoBotoesBarraBotoesInterativos value) => view.SetValue(OrdenacaoBotoesBarraBotoesInterativosProperty, value);
         public static int GetPosicaoInicialBotoesBarra(BindableObject view) => (int)view.GetValue(PosicaoInicialBotoesBarraProperty);
-        public static void SetPosicaoInicialBotoesBarra(BindableObject view, int value) => view.SetValue(PosicaoInicialBotoesBarraProperty, value);
         public static int GetQuantidadeMaximaBotoesBarra(BindableObject view) => (int)view.GetValue(QuantidadeMaximaBotoesBarraProperty);
-        public static void SetQuantidadeMaximaBotoesBarra(BindableObject view, int value) => view.SetValue(QuantidadeMaximaBotoesBarraProperty, value);
         public static float GetRaioBordaBotoes(BindableObject view) => (float)view.GetValue(RaioBordaBotoesProperty);
-        public static void SetRaioBordaBotoes(BindableObject view, float value) => view.SetValue(RaioBordaBotoesProperty, value);
         public static float GetRaioBordaBotoesBiFasicos(BindableObject view) => (float)view.GetValue(RaioBordaBotoesBiFasicosProperty);
-        public static void SetRaioBordaBotoesBiFasicos(BindableObject view, float value) => view.SetValue(RaioBordaBotoesBiFasicosProperty, value);
 
         private static BindableProperty Criar(string nome, System.Type tipo, object padrao)
         {
@@ -129,19 +108,11 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
         public static readonly BindableProperty QuantidadeMaximaBotoesBarraProperty = Criar("QuantidadeMaximaBotoesBarra", typeof(int), 7);
 
         public static Color GetCorFundoBotoesBiFasicos(BindableObject view) => (Color)view.GetValue(CorFundoBotoesBiFasicosProperty);
-        public static void SetCorFundoBotoesBiFasicos(BindableObject view, Color value) => view.SetValue(CorFundoBotoesBiFasicosProperty, value);
         public static Color GetCorFundoBotoesBiFasicosSelecionado(BindableObject view) => (Color)view.GetValue(CorFundoBotoesBiFasicosSelecionadoProperty);
-        public static void SetCorFundoBotoesBiFasicosSelecionado(BindableObject view, Color value) => view.SetValue(CorFundoBotoesBiFasicosSelecionadoProperty, value);
         public static Color GetCorTituloBotoesBiFasicos(BindableObject view) => (Color)view.GetValue(CorTituloBotoesBiFasicosProperty);
-        public static void SetCorTituloBotoesBiFasicos(BindableObject view, Color value) => view.SetValue(CorTituloBotoesBiFasicosProperty, value);
         public static Color GetCorTituloBotoesBiFasicosSelecionado(BindableObject view) => (Color)view.GetValue(CorTituloBotoesBiFasicosSelecionadoProperty);
-        public static void SetCorTituloBotoesBiFasicosSelecionado(BindableObject view, Color value) => view.SetValue(CorTituloBotoesBiFasicosSelecionadoProperty, value);
-        public static OrdenacaoBotoesBarraBotoesInterativos GetOrdenacaoBotoesBarraBotoesInterativos(BindableObject view) => (OrdenacaoBotoesBarraBotoesInterativos)view.GetValue(OrdenacaoBotoesBarraBotoesInterativosProperty);
-        public static void SetOrdenacaoBotoesBarraBotoesInterativos(BindableObject view, OrdenacaoBotoesBarraBotoesInterativos value) => view.SetValue(OrdenacaoBotoesBarraBotoesInterativosProperty, value);
         public static int GetPosicaoInicialBotoesBarra(BindableObject view) => (int)view.GetValue(PosicaoInicialBotoesBarraProperty);
-        public static void SetPosicaoInicialBotoesBarra(BindableObject view, int value) => view.SetValue(PosicaoInicialBotoesBarraProperty, value);
         public static int GetQuantidadeMaximaBotoesBarra(BindableObject view) => (int)view.GetValue(QuantidadeMaximaBotoesBarraProperty);
-        public static void SetQuantidadeMaximaBotoesBarra(BindableObject view, int value) => view.SetValue(QuantidadeMaximaBotoesBarraProperty, value);
 
         private static BindableProperty Criar(string nome, System.Type tipo, object padrao)
         {

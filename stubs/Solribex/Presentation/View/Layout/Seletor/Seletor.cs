@@ -141,7 +141,6 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
                     AtualizarBarras();
                     break;
                 case nameof(IModeloApresentacaoSeletor.TelaLogVisivel):
-                case nameof(IModeloApresentacaoSeletor.TelaLogHabilitada):
                     AtualizarLog();
                     break;
             }
@@ -179,10 +178,6 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
             {
                 InscreverColecao(status.Icones, (s, e) => { Reinscrever(); AtualizarStatus(); });
                 Inscrever(status, (s, e) => AtualizarStatus());
-                foreach (var icone in status.Icones)
-                {
-                    Inscrever(icone, (s, e) => AtualizarStatus());
-                }
             }
         }
 
