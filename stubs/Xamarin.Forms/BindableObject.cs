@@ -11,9 +11,7 @@ namespace Xamarin.Forms
     {
         Default,
         TwoWay,
-        OneWay,
-        OneWayToSource,
-        OneTime
+        OneWay
     }
 
     public delegate bool ValidateValueDelegate(BindableObject bindable, object value);
@@ -35,11 +33,7 @@ namespace Xamarin.Forms
         public Type DeclaringType { get; private set; }
         public object DefaultValue { get; private set; }
         public BindingMode DefaultBindingMode { get; private set; }
-        public bool IsAttached { get; private set; }
-        public bool IsReadOnly { get; private set; }
-        internal ValidateValueDelegate ValidateValue;
         internal BindingPropertyChangedDelegate PropertyChanged;
-        internal BindingPropertyChangingDelegate PropertyChanging;
         internal CoerceValueDelegate CoerceValue;
         internal CreateDefaultValueDelegate DefaultValueCreator;
 
@@ -60,19 +54,15 @@ namespace Xamarin.Forms
                 DeclaringType = declaringType,
                 DefaultValue = defaultValue,
                 DefaultBindingMode = defaultBindingMode == BindingMode.Default ? BindingMode.OneWay : defaultBindingMode,
-                ValidateValue = validateValue,
                 PropertyChanged = propertyChanged,
-                PropertyChanging = propertyChanging,
                 CoerceValue = coerceValue,
                 DefaultValueCreator = defaultValueCreator
             };
         }
 
-        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null, BindingMode defaultBindingMode = BindingMode.OneWay, ValidateValueDelegate validateValue = null, BindingPropertyChangedDelegate propertyChanged = null, BindingPropertyChangingDelegate propertyChanging = null, CoerceValueDelegate coerceValue = null, CreateDefaultValueDelegate defaultValueCreator = null)
+        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null, BindingPropertyChangedDelegate propertyChanged = null)
         {
-            var property = Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode, validateValue, propertyChanged, propertyChanging, coerceValue, defaultValueCreator);
-            property.IsAttached = true;
-            return property;
+            return Create(propertyName, returnType, declaringType, defaultValue, propertyChanged: propertyChanged);
         }
 
         public override string ToString()
@@ -104,8 +94,6 @@ namespace Xamarin.Forms
         private readonly Dictionary<BindableProperty, Slot> slots = new Dictionary<BindableProperty, Slot>();
 
         public event PropertyChangedEventHandler PropertyChanged;
-        public event PropertyChangingEventHandler PropertyChanging;
-        public event EventHandler BindingContextChanged;
 
         public object BindingContext { get => GetValue(BindingContextProperty); set => SetValue(BindingContextProperty, value); }
 
@@ -141,7 +129,7 @@ namespace Xamarin.Forms
                 throw new ArgumentNullException(nameof(property));
             }
             var slot = GetSlot(property, true);
-            if (slot.Binding != null && (slot.Binding.Mode == BindingMode.OneWay || slot.Binding.Mode == BindingMode.OneTime))
+            if (slot.Binding != null && slot.Binding.Mode == BindingMode.OneWay)
             {
                 RemoveBinding(property);
             }
@@ -173,10 +161,6 @@ namespace Xamarin.Forms
                 return;
             }
             value = ValueConverter.ConvertTo(value, property.ReturnType, property.DefaultValue);
-            if (property.ValidateValue != null && !property.ValidateValue(this, value))
-            {
-                throw new ArgumentException("Value is an invalid value for " + property.PropertyName, nameof(value));
-            }
             if (property.CoerceValue != null)
             {
                 value = property.CoerceValue(this, value);
@@ -188,8 +172,6 @@ namespace Xamarin.Forms
                 slot.Value = value;
                 return;
             }
-            property.PropertyChanging?.Invoke(this, oldValue, value);
-            OnPropertyChanging(property.PropertyName);
             slot.Value = value;
             OnPropertyChanged(property.PropertyName);
             property.PropertyChanged?.Invoke(this, oldValue, value);
@@ -267,34 +249,15 @@ namespace Xamarin.Forms
                 }
             }
             PropagateBindingContext();
-            OnBindingContextChanged();
         }
 
         internal virtual void PropagateBindingContext()
         {
         }
 
-        protected virtual void OnBindingContextChanged()
-        {
-            BindingContextChanged?.Invoke(this, EventArgs.Empty);
-        }
-
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-        }
-
-        protected virtual void OnPropertyChanging([CallerMemberName] string propertyName = null)
-        {
-            PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
-        }
-    }
-
-    public static class BindableObjectExtensions
-    {
-        public static void SetBinding(this BindableObject self, BindableProperty targetProperty, string path, BindingMode mode = BindingMode.Default, IValueConverter converter = null, string stringFormat = null)
-        {
-            self.SetBinding(targetProperty, new Binding(path, mode, converter, stringFormat: stringFormat));
         }
     }
 }

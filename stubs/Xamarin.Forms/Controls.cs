@@ -10,7 +10,6 @@ using System.Linq;
 
 namespace Xamarin.Forms
 {
-    [ContentProperty("Text")]
     public class Label : View
     {
         public static readonly BindableProperty TextProperty = BindableProperty.Create("Text", typeof(string), typeof(Label), null);
@@ -55,7 +54,6 @@ namespace Xamarin.Forms
         }
     }
 
-    [ContentProperty("Text")]
     public class Span : Element
     {
         public static readonly BindableProperty TextProperty = BindableProperty.Create("Text", typeof(string), typeof(Span), "");
@@ -117,11 +115,6 @@ namespace Xamarin.Forms
         {
             return string.Concat(spans.Select(s => s.Text));
         }
-
-        public static implicit operator FormattedString(string text)
-        {
-            return new FormattedString { Spans = { new Span { Text = text } } };
-        }
     }
 
     public abstract class ImageSource : Element
@@ -135,8 +128,6 @@ namespace Xamarin.Forms
         {
             return source == null ? null : FromFile(source);
         }
-
-        public virtual bool IsEmpty => false;
     }
 
     public sealed class FileImageSource : ImageSource
@@ -144,18 +135,6 @@ namespace Xamarin.Forms
         public static readonly BindableProperty FileProperty = BindableProperty.Create("File", typeof(string), typeof(FileImageSource), null);
 
         public string File { get => (string)GetValue(FileProperty); set => SetValue(FileProperty, value); }
-
-        public override bool IsEmpty => string.IsNullOrEmpty(File);
-
-        public override string ToString()
-        {
-            return "File: " + File;
-        }
-
-        public static implicit operator FileImageSource(string file)
-        {
-            return new FileImageSource { File = file };
-        }
     }
 
     public class Image : View
@@ -172,50 +151,32 @@ namespace Xamarin.Forms
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(string oldTextValue, string newTextValue)
+        public TextChangedEventArgs(string newTextValue)
         {
-            OldTextValue = oldTextValue;
             NewTextValue = newTextValue;
         }
 
-        public string OldTextValue { get; }
         public string NewTextValue { get; }
     }
 
-    public class InputView : View
+    public class Entry : View
     {
-        public static readonly BindableProperty TextProperty = BindableProperty.Create("Text", typeof(string), typeof(InputView), null, BindingMode.TwoWay,
-            propertyChanged: (b, o, n) => ((InputView)b).TextChanged?.Invoke(b, new TextChangedEventArgs((string)o, (string)n)));
-        public static readonly BindableProperty TextColorProperty = BindableProperty.Create("TextColor", typeof(Color), typeof(InputView), Color.Default);
-        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize", typeof(double), typeof(InputView), 14.0);
+        public static readonly BindableProperty TextProperty = BindableProperty.Create("Text", typeof(string), typeof(Entry), null, BindingMode.TwoWay,
+            propertyChanged: (b, o, n) => ((Entry)b).TextChanged?.Invoke(b, new TextChangedEventArgs((string)n)));
+        public static readonly BindableProperty TextColorProperty = BindableProperty.Create("TextColor", typeof(Color), typeof(Entry), Color.Default);
+        public static readonly BindableProperty FontSizeProperty = BindableProperty.Create("FontSize", typeof(double), typeof(Entry), 14.0);
+        public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create("FontAttributes", typeof(FontAttributes), typeof(Entry), FontAttributes.None);
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
         public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
         public Color TextColor { get => (Color)GetValue(TextColorProperty); set => SetValue(TextColorProperty, value); }
         public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
+        public FontAttributes FontAttributes { get => (FontAttributes)GetValue(FontAttributesProperty); set => SetValue(FontAttributesProperty, value); }
 
         protected override SizeRequest OnMeasure(double widthConstraint, double heightConstraint)
         {
             return new SizeRequest(new Size(FontSize * 8, FontSize * 2.4));
-        }
-    }
-
-    public class Entry : InputView
-    {
-        public static readonly BindableProperty HorizontalTextAlignmentProperty = BindableProperty.Create("HorizontalTextAlignment", typeof(TextAlignment), typeof(Entry), TextAlignment.Start);
-        public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create("FontAttributes", typeof(FontAttributes), typeof(Entry), FontAttributes.None);
-        public static readonly BindableProperty FontFamilyProperty = BindableProperty.Create("FontFamily", typeof(string), typeof(Entry), null);
-
-        public event EventHandler Completed;
-
-        public TextAlignment HorizontalTextAlignment { get => (TextAlignment)GetValue(HorizontalTextAlignmentProperty); set => SetValue(HorizontalTextAlignmentProperty, value); }
-        public FontAttributes FontAttributes { get => (FontAttributes)GetValue(FontAttributesProperty); set => SetValue(FontAttributesProperty, value); }
-        public string FontFamily { get => (string)GetValue(FontFamilyProperty); set => SetValue(FontFamilyProperty, value); }
-
-        public void SendCompleted()
-        {
-            Completed?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -234,12 +195,9 @@ namespace Xamarin.Forms
         public static readonly BindableProperty HorizontalTextAlignmentProperty = BindableProperty.Create("HorizontalTextAlignment", typeof(TextAlignment), typeof(Picker), TextAlignment.Start);
 
         private readonly ObservableCollection<string> items = new ObservableCollection<string>();
-        private BindingBase itemDisplayBinding;
         private bool syncing;
 
         public event EventHandler SelectedIndexChanged;
-
-        public IList<string> Items => items;
 
         public IList ItemsSource { get => (IList)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
         public int SelectedIndex { get => (int)GetValue(SelectedIndexProperty); set => SetValue(SelectedIndexProperty, value); }
@@ -248,16 +206,6 @@ namespace Xamarin.Forms
         public double FontSize { get => (double)GetValue(FontSizeProperty); set => SetValue(FontSizeProperty, value); }
         public FontAttributes FontAttributes { get => (FontAttributes)GetValue(FontAttributesProperty); set => SetValue(FontAttributesProperty, value); }
         public TextAlignment HorizontalTextAlignment { get => (TextAlignment)GetValue(HorizontalTextAlignmentProperty); set => SetValue(HorizontalTextAlignmentProperty, value); }
-
-        public BindingBase ItemDisplayBinding
-        {
-            get { return itemDisplayBinding; }
-            set
-            {
-                itemDisplayBinding = value;
-                ResetItems();
-            }
-        }
 
         private int CoerceIndex(int index)
         {
@@ -269,15 +217,6 @@ namespace Xamarin.Forms
             if (item == null)
             {
                 return "";
-            }
-            if (itemDisplayBinding is Binding binding && !string.IsNullOrEmpty(binding.Path) && binding.Path != ".")
-            {
-                object value = item;
-                foreach (var part in binding.Path.Split('.'))
-                {
-                    value = value == null ? null : BindingExpression.FindProperty(value.GetType(), part.Trim())?.GetValue(value);
-                }
-                return value?.ToString() ?? "";
             }
             return item.ToString();
         }
@@ -394,10 +333,6 @@ namespace Xamarin.Forms
 
     public class BoxView : View
     {
-        public static readonly BindableProperty ColorProperty = BindableProperty.Create("Color", typeof(Color), typeof(BoxView), Color.Default);
-
-        public Color Color { get => (Color)GetValue(ColorProperty); set => SetValue(ColorProperty, value); }
-
         protected override SizeRequest OnMeasure(double widthConstraint, double heightConstraint)
         {
             return new SizeRequest(new Size(40, 40));
@@ -406,21 +341,12 @@ namespace Xamarin.Forms
 
     public class ListView : View
     {
-        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create("ItemsSource", typeof(IEnumerable), typeof(ListView), null);
-        public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create("ItemTemplate", typeof(DataTemplate), typeof(ListView), null);
-
-        public IEnumerable ItemsSource { get => (IEnumerable)GetValue(ItemsSourceProperty); set => SetValue(ItemsSourceProperty, value); }
-        public DataTemplate ItemTemplate { get => (DataTemplate)GetValue(ItemTemplateProperty); set => SetValue(ItemTemplateProperty, value); }
     }
 }
 
 namespace Xamarin.Forms.Shapes
 {
-    public abstract class Shape : View
-    {
-    }
-
-    public sealed class Line : Shape
+    public sealed class Line : View
     {
     }
 }

@@ -37,10 +37,8 @@ namespace Xamarin.Forms
                 {
                     return;
                 }
-                OnPropertyChanging();
                 parent = value;
                 SetInheritedBindingContext(parent?.BindingContext);
-                OnParentSet();
                 ReapplyStylesDeep();
                 OnPropertyChanged();
             }
@@ -61,10 +59,6 @@ namespace Xamarin.Forms
         }
 
         public IReadOnlyList<Element> LogicalChildren => logicalChildren;
-
-        protected virtual void OnParentSet()
-        {
-        }
 
         internal void AddLogicalChild(Element child)
         {
@@ -153,27 +147,10 @@ namespace Xamarin.Forms
             return found;
         }
 
-        private Style FindImplicitStyle()
-        {
-            for (var type = GetType(); type != null && type != typeof(Element); type = type.BaseType)
-            {
-                if (TryGetResource(type.FullName, out object value) && value is Style style && (type == GetType() || style.ApplyToDerivedTypes))
-                {
-                    return style;
-                }
-            }
-            return null;
-        }
-
-        // Implicit style, then class styles, then the explicit Style (later ones win); values set locally are kept.
+        // Class styles, then the explicit Style (later ones win); values set locally are kept.
         internal void ReapplyStyles()
         {
             var styles = new List<Style>();
-            var implicitStyle = FindImplicitStyle();
-            if (implicitStyle != null)
-            {
-                styles.Add(implicitStyle);
-            }
             var classes = StyleClasses;
             if (classes != null)
             {
@@ -257,18 +234,12 @@ namespace Xamarin.Forms
 
     public struct SizeRequest
     {
-        public SizeRequest(Size request, Size minimum)
+        public SizeRequest(Size request)
         {
             Request = request;
-            Minimum = minimum;
-        }
-
-        public SizeRequest(Size request) : this(request, request)
-        {
         }
 
         public Size Request { get; set; }
-        public Size Minimum { get; set; }
     }
 
     public class VisualElement : NavigableElement
@@ -422,10 +393,6 @@ namespace Xamarin.Forms
 
         public ICollection<ResourceDictionary> MergedDictionaries => mergedDictionaries;
 
-        public int Count => values.Count;
-
-        public ICollection<string> Keys => values.Keys;
-
         public object this[string index]
         {
             get
@@ -436,7 +403,6 @@ namespace Xamarin.Forms
                 }
                 throw new KeyNotFoundException("The resource '" + index + "' is not present in the dictionary.");
             }
-            set { values[index] = value; }
         }
 
         public void Add(string key, object value)
@@ -448,39 +414,15 @@ namespace Xamarin.Forms
             values.Add(key, value);
         }
 
-        // Un-keyed styles: a class style joins the list of its class, an implicit style is keyed by its target type.
+        // Un-keyed styles: a class style joins the list of its class.
         public void Add(Style style)
         {
-            if (!string.IsNullOrEmpty(style.Class))
+            var key = StyleClassPrefix + style.Class;
+            if (!values.TryGetValue(key, out object list))
             {
-                var key = StyleClassPrefix + style.Class;
-                if (!values.TryGetValue(key, out object list))
-                {
-                    values[key] = list = new List<Style>();
-                }
-                ((List<Style>)list).Add(style);
-                return;
+                values[key] = list = new List<Style>();
             }
-            if (style.TargetType == null)
-            {
-                throw new ArgumentException("Style without TargetType");
-            }
-            values[style.TargetType.FullName] = style;
-        }
-
-        public void Add(ResourceDictionary mergedResourceDictionary)
-        {
-            mergedDictionaries.Add(mergedResourceDictionary);
-        }
-
-        public bool ContainsKey(string key)
-        {
-            return TryGetValue(key, out _);
-        }
-
-        public bool Remove(string key)
-        {
-            return values.Remove(key);
+            ((List<Style>)list).Add(style);
         }
 
         public bool TryGetValue(string key, out object value)
@@ -526,15 +468,6 @@ namespace Xamarin.Forms
     [ContentProperty("Setters")]
     public sealed class Style
     {
-        public Style()
-        {
-        }
-
-        public Style(Type targetType)
-        {
-            TargetType = targetType;
-        }
-
         public Type TargetType { get; set; }
         public string Class { get; set; }
         public bool ApplyToDerivedTypes { get; set; }
@@ -600,15 +533,6 @@ namespace Xamarin.Forms
             LoadTemplate = loadTemplate ?? throw new ArgumentNullException(nameof(loadTemplate));
         }
 
-        public DataTemplate(Type type)
-        {
-            if (type == null)
-            {
-                throw new ArgumentNullException(nameof(type));
-            }
-            LoadTemplate = () => Activator.CreateInstance(type);
-        }
-
         public Func<object> LoadTemplate { get; set; }
 
         public object CreateContent()
@@ -640,19 +564,6 @@ namespace Xamarin.Forms
         protected abstract DataTemplate OnSelectTemplate(object item, BindableObject container);
     }
 
-    public static class DataTemplateExtensions
-    {
-        public static DataTemplate SelectDataTemplate(this DataTemplate self, object item, BindableObject container)
-        {
-            return self is DataTemplateSelector selector ? selector.SelectTemplate(item, container) : self;
-        }
-
-        public static object CreateContent(this DataTemplate self, object item, BindableObject container)
-        {
-            return self.SelectDataTemplate(item, container)?.CreateContent();
-        }
-    }
-
     public interface IGestureRecognizer : System.ComponentModel.INotifyPropertyChanged
     {
     }
@@ -661,36 +572,23 @@ namespace Xamarin.Forms
     {
     }
 
-    public class TappedEventArgs : EventArgs
-    {
-        public TappedEventArgs(object parameter)
-        {
-            Parameter = parameter;
-        }
-
-        public object Parameter { get; }
-    }
-
     public sealed class TapGestureRecognizer : GestureRecognizer
     {
         public static readonly BindableProperty CommandProperty = BindableProperty.Create("Command", typeof(ICommand), typeof(TapGestureRecognizer), null);
-        public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create("CommandParameter", typeof(object), typeof(TapGestureRecognizer), null);
 
         public event EventHandler Tapped;
 
         public ICommand Command { get => (ICommand)GetValue(CommandProperty); set => SetValue(CommandProperty, value); }
-        public object CommandParameter { get => GetValue(CommandParameterProperty); set => SetValue(CommandParameterProperty, value); }
 
         // What the platform does on a tap: the command (if it can execute), then the Tapped event with the view as sender.
         public void SendTapped(View sender)
         {
             var command = Command;
-            var parameter = CommandParameter;
-            if (command != null && command.CanExecute(parameter))
+            if (command != null && command.CanExecute(null))
             {
-                command.Execute(parameter);
+                command.Execute(null);
             }
-            Tapped?.Invoke(sender, new TappedEventArgs(parameter));
+            Tapped?.Invoke(sender, EventArgs.Empty);
         }
     }
 
@@ -753,7 +651,6 @@ namespace Xamarin.Forms.Internals
     {
         object FindByName(string name);
         void RegisterName(string name, object scopedElement);
-        void UnregisterName(string name);
     }
 
     public class NameScope : INameScope
@@ -774,11 +671,6 @@ namespace Xamarin.Forms.Internals
                 throw new ArgumentException("An element with the name \"" + name + "\" already exists in this NameScope");
             }
             names[name] = scopedElement;
-        }
-
-        public void UnregisterName(string name)
-        {
-            names.Remove(name);
         }
 
         public static INameScope GetNameScope(BindableObject bindable)

@@ -70,7 +70,6 @@ namespace Xamarin.Forms
                     foreach (T item in e.OldItems)
                     {
                         RemoveLogicalChild(item);
-                        OnRemoved(item);
                     }
                 }
                 if (e.NewItems != null)
@@ -78,7 +77,6 @@ namespace Xamarin.Forms
                     foreach (T item in e.NewItems)
                     {
                         AddLogicalChild(item);
-                        OnAdded(item);
                     }
                 }
                 if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
@@ -92,14 +90,6 @@ namespace Xamarin.Forms
         }
 
         public IList<T> Children => children;
-
-        protected virtual void OnAdded(T view)
-        {
-        }
-
-        protected virtual void OnRemoved(T view)
-        {
-        }
 
         protected override SizeRequest OnMeasure(double widthConstraint, double heightConstraint)
         {

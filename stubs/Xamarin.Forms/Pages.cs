@@ -10,9 +10,7 @@ namespace Xamarin.Forms
     {
         IReadOnlyList<Page> NavigationStack { get; }
         Task PushAsync(Page page);
-        Task PushAsync(Page page, bool animated);
         Task<Page> PopAsync();
-        Task<Page> PopAsync(bool animated);
         void RemovePage(Page page);
     }
 
@@ -36,15 +34,12 @@ namespace Xamarin.Forms
     public class Page : VisualElement
     {
         public static readonly BindableProperty TitleProperty = BindableProperty.Create("Title", typeof(string), typeof(Page), null);
-        public static readonly BindableProperty PaddingProperty = BindableProperty.Create("Padding", typeof(Thickness), typeof(Page), default(Thickness));
 
         private bool hasAppeared;
 
         public event EventHandler Appearing;
-        public event EventHandler Disappearing;
 
         public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
-        public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
 
         protected virtual void OnAppearing()
         {
@@ -83,13 +78,11 @@ namespace Xamarin.Forms
             }
             hasAppeared = false;
             OnDisappearing();
-            Disappearing?.Invoke(this, EventArgs.Empty);
         }
 
         internal override void ArrangeChildren(double width, double height)
         {
-            var padding = Padding;
-            LayoutChildren(padding.Left, padding.Top, Math.Max(0, width - padding.HorizontalThickness), Math.Max(0, height - padding.VerticalThickness));
+            LayoutChildren(0, 0, width, height);
         }
 
         protected virtual void LayoutChildren(double x, double y, double width, double height)
@@ -138,13 +131,6 @@ namespace Xamarin.Forms
             PageNavigation = new StackNavigation(this);
         }
 
-        public NavigationPage(Page root) : this()
-        {
-            stack.Add(root);
-            AddLogicalChild(root);
-        }
-
-        public static bool GetHasNavigationBar(BindableObject page) => (bool)page.GetValue(HasNavigationBarProperty);
         public static void SetHasNavigationBar(BindableObject page, bool value) => page.SetValue(HasNavigationBarProperty, value);
 
         internal INavigation PageNavigation { get; }
@@ -152,28 +138,6 @@ namespace Xamarin.Forms
         public event EventHandler<NavigationEventArgs> Popped;
 
         public Page CurrentPage => stack.Count > 0 ? stack[stack.Count - 1] : null;
-
-        public Page RootPage => stack.Count > 0 ? stack[0] : null;
-
-        public Task PushAsync(Page page)
-        {
-            return PageNavigation.PushAsync(page);
-        }
-
-        public Task PushAsync(Page page, bool animated)
-        {
-            return PageNavigation.PushAsync(page);
-        }
-
-        public Task<Page> PopAsync()
-        {
-            return PageNavigation.PopAsync();
-        }
-
-        public Task<Page> PopAsync(bool animated)
-        {
-            return PageNavigation.PopAsync();
-        }
 
         protected override void OnAppearing()
         {
@@ -236,11 +200,6 @@ namespace Xamarin.Forms
                 return Task.CompletedTask;
             }
 
-            public Task PushAsync(Page page, bool animated)
-            {
-                return PushAsync(page);
-            }
-
             public Task<Page> PopAsync()
             {
                 if (owner.stack.Count <= 1)
@@ -251,11 +210,6 @@ namespace Xamarin.Forms
                 RemoveCurrent();
                 owner.Popped?.Invoke(owner, new NavigationEventArgs(page));
                 return Task.FromResult(page);
-            }
-
-            public Task<Page> PopAsync(bool animated)
-            {
-                return PopAsync();
             }
 
             private void RemoveCurrent()
@@ -297,9 +251,7 @@ namespace Xamarin.Forms
 
             public IReadOnlyList<Page> NavigationStack => new Page[0];
             public Task PushAsync(Page page) => throw Fail();
-            public Task PushAsync(Page page, bool animated) => throw Fail();
             public Task<Page> PopAsync() => throw Fail();
-            public Task<Page> PopAsync(bool animated) => throw Fail();
             public void RemovePage(Page page) => throw Fail();
         }
     }
@@ -308,10 +260,5 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty NavBarIsVisibleProperty = BindableProperty.CreateAttached("NavBarIsVisible", typeof(bool), typeof(Shell), true);
         public static readonly BindableProperty TabBarIsVisibleProperty = BindableProperty.CreateAttached("TabBarIsVisible", typeof(bool), typeof(Shell), true);
-
-        public static bool GetNavBarIsVisible(BindableObject obj) => (bool)obj.GetValue(NavBarIsVisibleProperty);
-        public static void SetNavBarIsVisible(BindableObject obj, bool value) => obj.SetValue(NavBarIsVisibleProperty, value);
-        public static bool GetTabBarIsVisible(BindableObject obj) => (bool)obj.GetValue(TabBarIsVisibleProperty);
-        public static void SetTabBarIsVisible(BindableObject obj, bool value) => obj.SetValue(TabBarIsVisibleProperty, value);
     }
 }

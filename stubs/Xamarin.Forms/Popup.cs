@@ -10,7 +10,7 @@ using Xamarin.Forms;
 
 namespace Rg.Plugins.Popup.Enums
 {
-    public enum MoveAnimationOptions { Center, Left, Right, Top, Bottom }
+    public enum MoveAnimationOptions { Center }
 }
 
 namespace Rg.Plugins.Popup.Interfaces.Animations
@@ -26,7 +26,6 @@ namespace Rg.Plugins.Popup.Contracts
     {
         IReadOnlyList<PopupPage> PopupStack { get; }
         Task PushAsync(PopupPage page, bool animate = true);
-        Task PopAsync(bool animate = true);
         Task PopAllAsync(bool animate = true);
         Task RemovePageAsync(PopupPage page, bool animate = true);
     }
@@ -38,15 +37,13 @@ namespace Rg.Plugins.Popup.Pages
 
     public class PopupPage : ContentPage
     {
-        public static readonly BindableProperty CloseWhenBackgroundIsClickedProperty = BindableProperty.Create("CloseWhenBackgroundIsClicked", typeof(bool), typeof(PopupPage), true);
         public static readonly BindableProperty AnimationProperty = BindableProperty.Create("Animation", typeof(IPopupAnimation), typeof(PopupPage), null);
 
-        public bool CloseWhenBackgroundIsClicked { get => (bool)GetValue(CloseWhenBackgroundIsClickedProperty); set => SetValue(CloseWhenBackgroundIsClickedProperty, value); }
         public IPopupAnimation Animation { get => (IPopupAnimation)GetValue(AnimationProperty); set => SetValue(AnimationProperty, value); }
 
         protected virtual bool OnBackgroundClicked()
         {
-            return CloseWhenBackgroundIsClicked;
+            return true;
         }
 
         // A tap outside the pop-up: closes it when OnBackgroundClicked says so.
@@ -97,20 +94,11 @@ namespace Rg.Plugins.Popup.Services
                 return Task.CompletedTask;
             }
 
-            public Task PopAsync(bool animate = true)
-            {
-                if (stack.Count == 0)
-                {
-                    throw new IndexOutOfRangeException("No Page in PopupStack");
-                }
-                return RemovePageAsync(stack[stack.Count - 1], animate);
-            }
-
             public async Task PopAllAsync(bool animate = true)
             {
                 while (stack.Count > 0)
                 {
-                    await PopAsync(animate);
+                    await RemovePageAsync(stack[stack.Count - 1], animate);
                 }
             }
 
@@ -152,25 +140,17 @@ namespace Rg.Plugins.Popup.Animations
     using Rg.Plugins.Popup.Interfaces.Animations;
 
     // No drawing here: the animation only holds its settings.
-    public abstract class BaseAnimation : IPopupAnimation
+    public class ScaleAnimation : IPopupAnimation
     {
-        public uint DurationIn { get; set; } = 200;
-        public uint DurationOut { get; set; } = 200;
-        public Easing EasingIn { get; set; } = Easing.Linear;
-        public Easing EasingOut { get; set; } = Easing.Linear;
-    }
-
-    public class FadeAnimation : BaseAnimation
-    {
-        public bool HasBackgroundAnimation { get; set; } = true;
-    }
-
-    public class ScaleAnimation : FadeAnimation
-    {
+        public uint DurationIn { get; set; }
+        public uint DurationOut { get; set; }
+        public Easing EasingIn { get; set; }
+        public Easing EasingOut { get; set; }
+        public bool HasBackgroundAnimation { get; set; }
         public MoveAnimationOptions PositionIn { get; set; }
         public MoveAnimationOptions PositionOut { get; set; }
-        public double ScaleIn { get; set; } = 0.8;
-        public double ScaleOut { get; set; } = 0.8;
+        public double ScaleIn { get; set; }
+        public double ScaleOut { get; set; }
     }
 }
 

@@ -271,8 +271,7 @@ namespace Xamarin.Forms
             }
             if (target is Entry entry)
             {
-                entry.SetValueFromRenderer(InputView.TextProperty, value);
-                entry.SendCompleted();
+                entry.SetValueFromRenderer(Entry.TextProperty, value);
                 return;
             }
             var picker = (Picker)target;

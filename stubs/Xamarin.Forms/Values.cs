@@ -11,7 +11,7 @@ namespace Xamarin.Forms
     public enum TextAlignment { Start, Center, End }
 
     [Flags]
-    public enum FontAttributes { None = 0, Bold = 1, Italic = 2 }
+    public enum FontAttributes { None = 0, Bold = 1 }
 
     public enum StackOrientation { Vertical, Horizontal }
 
@@ -27,10 +27,6 @@ namespace Xamarin.Forms
             G = Clamp(g);
             B = Clamp(b);
             A = Clamp(a);
-        }
-
-        public Color(double r, double g, double b) : this(r, g, b, 1)
-        {
         }
 
         public double R { get; }
@@ -59,11 +55,6 @@ namespace Xamarin.Forms
             return new Color(r / 255.0, g / 255.0, b / 255.0, a / 255.0);
         }
 
-        public static Color FromRgb(double r, double g, double b)
-        {
-            return new Color(r, g, b, 1);
-        }
-
         public static Color FromHex(string hex)
         {
             return Parse(hex);
@@ -79,17 +70,13 @@ namespace Xamarin.Forms
             return ToHex();
         }
 
-        // "#RGB", "#ARGB", "#RRGGBB", "#AARRGGBB" or a colour name.
+        // "#RRGGBB", "#AARRGGBB" or a colour name.
         public static Color Parse(string text)
         {
             var value = (text ?? "").Trim();
             if (value.StartsWith("#"))
             {
                 var hex = value.Substring(1);
-                if (hex.Length == 3 || hex.Length == 4)
-                {
-                    hex = string.Concat(hex.Select(c => new string(c, 2)));
-                }
                 if (hex.Length == 6)
                 {
                     hex = "FF" + hex;
@@ -182,11 +169,6 @@ namespace Xamarin.Forms
         public bool IsAuto => GridUnitType == GridUnitType.Auto;
         public bool IsStar => GridUnitType == GridUnitType.Star;
 
-        public static implicit operator GridLength(double absoluteValue)
-        {
-            return new GridLength(absoluteValue);
-        }
-
         // "auto", "*", "2.5*", ".053*", "05*", "100".
         public static GridLength Parse(string text)
         {
@@ -275,21 +257,8 @@ namespace Xamarin.Forms
 
     public class Easing
     {
-        private readonly Func<double, double> function;
-
-        public Easing(Func<double, double> easingFunc)
-        {
-            function = easingFunc ?? throw new ArgumentNullException(nameof(easingFunc));
-        }
-
-        public static readonly Easing Linear = new Easing(x => x);
-        public static readonly Easing SinIn = new Easing(x => 1 - Math.Cos(x * Math.PI / 2));
-        public static readonly Easing SinOut = new Easing(x => Math.Sin(x * Math.PI / 2));
-
-        public double Ease(double v)
-        {
-            return function(v);
-        }
+        public static readonly Easing SinIn = new Easing();
+        public static readonly Easing SinOut = new Easing();
 
         public static Easing Parse(string text)
         {
@@ -318,11 +287,8 @@ namespace Xamarin.Forms
 
     public static class Device
     {
-        public static IReadOnlyList<string> Flags { get; private set; } = new string[0];
-
         public static void SetFlags(IReadOnlyList<string> flags)
         {
-            Flags = flags ?? new string[0];
         }
     }
 }

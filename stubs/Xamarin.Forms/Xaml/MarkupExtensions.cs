@@ -1,14 +1,12 @@
-// Stand-in for Xamarin.Forms.Xaml: attributes, markup-extension interfaces and the markup-extension parser of the XAML loader.
+// Stand-in for Xamarin.Forms.Xaml: attributes, the markup-extension interface and the markup-extension parser of the XAML loader.
 using System;
 using System.Collections.Generic;
 using System.Text;
-using System.Xml;
 
 namespace Xamarin.Forms.Xaml
 {
     public enum XamlCompilationOptions
     {
-        Skip = 1,
         Compile = 2
     }
 
@@ -17,21 +15,15 @@ namespace Xamarin.Forms.Xaml
     {
         public XamlCompilationAttribute(XamlCompilationOptions xamlCompilationOptions)
         {
-            XamlCompilationOptions = xamlCompilationOptions;
         }
-
-        public XamlCompilationOptions XamlCompilationOptions { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]
     public sealed class XamlFilePathAttribute : Attribute
     {
-        public XamlFilePathAttribute(string filePath = null)
+        public XamlFilePathAttribute(string filePath)
         {
-            FilePath = filePath;
         }
-
-        public string FilePath { get; }
     }
 
     public interface IMarkupExtension
@@ -39,42 +31,11 @@ namespace Xamarin.Forms.Xaml
         object ProvideValue(IServiceProvider serviceProvider);
     }
 
-    public interface IMarkupExtension<out T> : IMarkupExtension
-    {
-        new T ProvideValue(IServiceProvider serviceProvider);
-    }
-
-    public interface IProvideValueTarget
-    {
-        object TargetObject { get; }
-        object TargetProperty { get; }
-    }
-
-    public interface IRootObjectProvider
-    {
-        object RootObject { get; }
-    }
-
     public class XamlParseException : Exception
     {
-        public XamlParseException(string message, IXmlLineInfo lineInfo, Exception innerException = null)
+        public XamlParseException(string message, Exception innerException = null)
             : base(message, innerException)
         {
-            XmlInfo = lineInfo;
-        }
-
-        public IXmlLineInfo XmlInfo { get; }
-    }
-
-    internal sealed class XamlServiceProvider : IServiceProvider, IProvideValueTarget, IRootObjectProvider
-    {
-        public object TargetObject { get; set; }
-        public object TargetProperty { get; set; }
-        public object RootObject { get; set; }
-
-        public object GetService(Type serviceType)
-        {
-            return serviceType == typeof(IProvideValueTarget) || serviceType == typeof(IRootObjectProvider) ? this : null;
         }
     }
 

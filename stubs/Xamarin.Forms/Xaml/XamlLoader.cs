@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -26,7 +25,7 @@ namespace Xamarin.Forms.Xaml
     internal sealed class XamlLoader
     {
         private const string FormsNamespace = "http://xamarin.com/schemas/2014/forms";
-        private static readonly string[] XNamespaces = { "http://schemas.microsoft.com/winfx/2009/xaml", "http://schemas.microsoft.com/winfx/2006/xaml" };
+        private static readonly string[] XNamespaces = { "http://schemas.microsoft.com/winfx/2009/xaml" };
         private static readonly ConcurrentDictionary<string, Type> TypeCache = new ConcurrentDictionary<string, Type>();
         private static readonly object AssembliesLock = new object();
         private static readonly HashSet<Assembly> LoadedClosures = new HashSet<Assembly>();
@@ -63,7 +62,7 @@ namespace Xamarin.Forms.Xaml
             }
             catch (XmlException exception)
             {
-                throw new XamlParseException("XAML of " + root.GetType().FullName + " is not well-formed: " + exception.Message, null, exception);
+                throw new XamlParseException("XAML of " + root.GetType().FullName + " is not well-formed: " + exception.Message, exception);
             }
             var element = document.Root;
             className = (string)XAttr(element, "Class") ?? root.GetType().FullName;
@@ -91,7 +90,7 @@ namespace Xamarin.Forms.Xaml
         private XamlParseException Error(IXmlLineInfo info, string message, Exception inner = null)
         {
             var where = info != null && info.HasLineInfo() ? " line " + info.LineNumber + ", column " + info.LinePosition : "";
-            return new XamlParseException("XAML of " + className + where + ": " + message, info, inner);
+            return new XamlParseException("XAML of " + className + where + ": " + message, inner);
         }
 
         private Exception Wrap(IXmlLineInfo info, string what, Exception exception)
@@ -174,15 +173,6 @@ namespace Xamarin.Forms.Xaml
                         throw Wrap(child, "cannot add " + child.Name.LocalName + " to " + target.GetType().Name, exception);
                     }
                 }
-                if (!element.HasElements && element.Value.Trim().Length > 0)
-                {
-                    var content = ContentMember(target.GetType());
-                    if (content == null)
-                    {
-                        throw Error(element, target.GetType().Name + " has no content property for its text");
-                    }
-                    Assign(target, content.Item1, content.Item2, element.Value.Trim(), true, element, context);
-                }
             }
             finally
             {
@@ -207,7 +197,7 @@ namespace Xamarin.Forms.Xaml
                 }
                 if (!element.HasElements && element.Value.Trim().Length > 0 && ContentMember(type) == null)
                 {
-                    return ConvertText(element.Value.Trim(), type, element, null);
+                    return ConvertText(element.Value.Trim(), type, element);
                 }
                 if (type == typeof(string))
                 {
@@ -216,10 +206,6 @@ namespace Xamarin.Forms.Xaml
                 var instance = Activator.CreateInstance(type, true);
                 Register(instance, element, context);
                 Populate(instance, element, context);
-                if (instance is IMarkupExtension extension)
-                {
-                    return extension.ProvideValue(new XamlServiceProvider { RootObject = root, TargetObject = context.Parents.LastOrDefault() });
-                }
                 return instance;
             }
             catch (Exception exception)
@@ -400,8 +386,8 @@ namespace Xamarin.Forms.Xaml
             }
             if (target is Setter valueSetter && name == "Value")
             {
-                var value = MarkupNode.IsMarkup(text) ? Evaluate(MarkupNode.Parse(text), element, context, target, null)
-                    : valueSetter.Property != null ? ConvertText(text, valueSetter.Property.ReturnType, element, null) : text;
+                var value = MarkupNode.IsMarkup(text) ? Evaluate(MarkupNode.Parse(text), element, context)
+                    : valueSetter.Property != null ? ConvertText(text, valueSetter.Property.ReturnType, element) : text;
                 valueSetter.Value = value;
                 return;
             }
@@ -418,7 +404,7 @@ namespace Xamarin.Forms.Xaml
         {
             if (MarkupNode.IsMarkup(text))
             {
-                var value = Evaluate(MarkupNode.Parse(text), element, context, target, (object)bindable ?? clr);
+                var value = Evaluate(MarkupNode.Parse(text), element, context);
                 Assign(target, bindable, clr, value, false, element, context);
             }
             else
@@ -439,7 +425,7 @@ namespace Xamarin.Forms.Xaml
                 return;
             }
             var type = bindable?.ReturnType ?? clr.PropertyType;
-            var converted = isText ? ConvertText((string)value, type, element, clr) : ValueConverter.ConvertTo(value, type);
+            var converted = isText ? ConvertText((string)value, type, element) : ValueConverter.ConvertTo(value, type);
             if (bindable != null && target is BindableObject bindableTarget)
             {
                 bindableTarget.SetValue(bindable, converted);
@@ -512,19 +498,6 @@ namespace Xamarin.Forms.Xaml
             if (bindable == null && clr == null)
             {
                 throw Error(child, "no property " + name + " on " + target.GetType().FullName);
-            }
-            if (target is Setter setter && name == "Value")
-            {
-                setter.Value = child.HasElements ? CreateValue(child.Elements().First(), context) : ConvertText(child.Value.Trim(), setter.Property?.ReturnType ?? typeof(string), child, null);
-                return;
-            }
-            if (!child.HasElements)
-            {
-                if (child.Value.Trim().Length > 0)
-                {
-                    AssignText(target, bindable, clr, child.Value.Trim(), child, context);
-                }
-                return;
             }
             var values = new List<object>();
             context.Parents.Add(target);
@@ -609,19 +582,13 @@ namespace Xamarin.Forms.Xaml
 
         // ---- values ----------------------------------------------------------------------------------------
 
-        private object ConvertText(string text, Type type, XElement element, MemberInfo member)
+        private object ConvertText(string text, Type type, XElement element)
         {
             try
             {
                 if (type == typeof(Type))
                 {
                     return ResolveTypeName(text.Trim(), element);
-                }
-                var converterAttribute = member?.GetCustomAttribute<TypeConverterAttribute>();
-                if (converterAttribute != null)
-                {
-                    var converter = (TypeConverter)Activator.CreateInstance(Type.GetType(converterAttribute.ConverterTypeName, true));
-                    return converter.ConvertFromInvariantString(text);
                 }
                 if (type == typeof(object))
                 {
@@ -635,7 +602,7 @@ namespace Xamarin.Forms.Xaml
             }
         }
 
-        private object Evaluate(MarkupNode node, XElement element, Context context, object targetObject, object targetProperty)
+        private object Evaluate(MarkupNode node, XElement element, Context context)
         {
             var typeName = node.TypeName;
             int colon = typeName.IndexOf(':');
@@ -651,11 +618,8 @@ namespace Xamarin.Forms.Xaml
                 switch (local)
                 {
                     case "Binding":
-                    case "BindingExtension":
                         return MakeBinding(node, element, context);
                     case "StaticResource":
-                    case "StaticResourceExtension":
-                    case "DynamicResource":
                         return FindResource(Argument(node, "Key", element, context) as string, element, context);
                 }
             }
@@ -667,50 +631,27 @@ namespace Xamarin.Forms.Xaml
                         return StaticMember((string)Argument(node, "Member", element, context), element);
                     case "Reference":
                         return Reference((string)Argument(node, "Name", element, context), element, context);
-                    case "Type":
-                        return ResolveTypeName((string)Argument(node, "TypeName", element, context), element);
-                    case "Null":
-                        return null;
                 }
             }
-            var type = TryResolveType(ns.NamespaceName, local + "Extension") ?? TryResolveType(ns.NamespaceName, local);
+            var type = TryResolveType(ns.NamespaceName, local + "Extension");
             if (type == null)
             {
                 throw Error(element, "unknown markup extension {" + typeName + "}");
             }
-            // Positional values go to the [ContentProperty], else to a constructor taking that many arguments.
+            // Positional values go to the [ContentProperty].
             var content = type.GetCustomAttribute<ContentPropertyAttribute>(true);
-            object extension;
-            if (content == null && node.Positional.Count > 0)
+            var extension = Activator.CreateInstance(type, true);
+            foreach (var positional in node.Positional)
             {
-                var constructor = type.GetConstructors().FirstOrDefault(c => c.GetParameters().Length == node.Positional.Count)
-                    ?? throw Error(element, type.Name + " takes no positional argument (no [ContentProperty] and no constructor with " + node.Positional.Count + " parameters)");
-                var arguments = constructor.GetParameters().Select((p, i) => node.Positional[i] is MarkupNode nested
-                    ? ValueConverter.ConvertTo(Evaluate(nested, element, context, null, null), p.ParameterType)
-                    : ConvertText((string)node.Positional[i], p.ParameterType, element, null)).ToArray();
-                extension = constructor.Invoke(arguments);
-            }
-            else
-            {
-                extension = Activator.CreateInstance(type, true);
-                foreach (var positional in node.Positional)
-                {
-                    SetExtensionProperty(extension, content.Name, positional, element, context);
-                }
+                SetExtensionProperty(extension, content.Name, positional, element, context);
             }
             foreach (var named in node.Named)
             {
                 SetExtensionProperty(extension, named.Key, named.Value, element, context);
             }
-            var provider = new XamlServiceProvider { RootObject = root, TargetObject = targetObject, TargetProperty = targetProperty };
             if (extension is IMarkupExtension markup)
             {
-                return markup.ProvideValue(provider);
-            }
-            var generic = type.GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IMarkupExtension<>));
-            if (generic != null)
-            {
-                return generic.GetMethod("ProvideValue").Invoke(extension, new object[] { provider });
+                return markup.ProvideValue(null);
             }
             throw Error(element, type.FullName + " is not an IMarkupExtension");
         }
@@ -718,14 +659,14 @@ namespace Xamarin.Forms.Xaml
         private void SetExtensionProperty(object extension, string name, object raw, XElement element, Context context)
         {
             var property = BindingExpression.FindProperty(extension.GetType(), name) ?? throw Error(element, "no property " + name + " on " + extension.GetType().Name);
-            var value = raw is MarkupNode nested ? Evaluate(nested, element, context, extension, property) : ConvertText((string)raw, property.PropertyType, element, property);
+            var value = raw is MarkupNode nested ? Evaluate(nested, element, context) : ConvertText((string)raw, property.PropertyType, element);
             property.SetValue(extension, ValueConverter.ConvertTo(value, property.PropertyType));
         }
 
         private object Argument(MarkupNode node, string name, XElement element, Context context)
         {
             var raw = node.Named.Where(n => n.Key == name).Select(n => n.Value).FirstOrDefault() ?? node.Positional.FirstOrDefault();
-            return raw is MarkupNode nested ? Evaluate(nested, element, context, null, null) : raw;
+            return raw is MarkupNode nested ? Evaluate(nested, element, context) : raw;
         }
 
         private Binding MakeBinding(MarkupNode node, XElement element, Context context)
@@ -737,13 +678,12 @@ namespace Xamarin.Forms.Xaml
             }
             foreach (var named in node.Named)
             {
-                object value = named.Value is MarkupNode nested ? Evaluate(nested, element, context, binding, null) : named.Value;
+                object value = named.Value is MarkupNode nested ? Evaluate(nested, element, context) : named.Value;
                 switch (named.Key)
                 {
                     case "Path": binding.Path = (string)value; break;
                     case "Mode": binding.Mode = (BindingMode)Enum.Parse(typeof(BindingMode), (string)value, true); break;
                     case "Converter": binding.Converter = value as IValueConverter ?? throw Error(element, "Converter is not an IValueConverter"); break;
-                    case "ConverterParameter": binding.ConverterParameter = value; break;
                     case "StringFormat": binding.StringFormat = (string)value; break;
                     case "Source": binding.Source = value; break;
                     default: throw Error(element, "unknown Binding parameter " + named.Key);
@@ -840,24 +780,11 @@ namespace Xamarin.Forms.Xaml
             Type type = null;
             if (xmlns == FormsNamespace)
             {
-                type = FindType("Xamarin.Forms." + name) ?? FindType("Xamarin.Forms.Shapes." + name) ?? FindType("Xamarin.Forms.Xaml." + name);
-            }
-            else if (XNamespaces.Contains(xmlns))
-            {
-                switch (name)
-                {
-                    case "String": type = typeof(string); break;
-                    case "Int32": type = typeof(int); break;
-                    case "Double": type = typeof(double); break;
-                    case "Single": type = typeof(float); break;
-                    case "Boolean": type = typeof(bool); break;
-                    case "Object": type = typeof(object); break;
-                    case "Type": type = typeof(Type); break;
-                }
+                type = FindType("Xamarin.Forms." + name) ?? FindType("Xamarin.Forms.Shapes." + name);
             }
             else
             {
-                var clr = xmlns.StartsWith("clr-namespace:") ? xmlns.Substring("clr-namespace:".Length) : xmlns.StartsWith("using:") ? xmlns.Substring("using:".Length) : null;
+                var clr = xmlns.StartsWith("clr-namespace:") ? xmlns.Substring("clr-namespace:".Length) : null;
                 if (clr != null)
                 {
                     int semicolon = clr.IndexOf(';');
