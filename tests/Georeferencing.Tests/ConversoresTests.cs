@@ -89,6 +89,19 @@ namespace Georeferencing.Tests
         }
 
         [Fact]
+        public void ConteudoDoSeletorViraSuaVistaUmaVezPorModelo()
+        {
+            var conversor = new PaginaSeletorConteudoCentralConverter();
+            var modelo = new Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Principal.ModuloPlantioDeMudasMarcadorDeCovas.ConteudoCentralOperacaoMarcadorDeCovasViewModel();
+
+            var vista = Assert.IsType<Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.ModuloMarcadorDeCovas.ConteudoCentralOperacaoMarcadorDeCovas>(conversor.Convert(modelo, typeof(View), null, null));
+            Assert.Same(modelo, vista.Conteudo);
+            Assert.Same(vista, conversor.Convert(modelo, typeof(View), null, null));
+            Assert.Null(conversor.Convert(null, typeof(View), null, null));
+            Assert.Throws<InvalidOperationException>(() => conversor.Convert("sem vista", typeof(View), null, null));
+        }
+
+        [Fact]
         public void SeletoresDeTemplateEscolhemPorTipoEPorTela()
         {
             DataTemplate marcador = new DataTemplate(() => new Label()), sensor = new DataTemplate(() => new Label()), nenhum = new DataTemplate(() => new Label());

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -17,15 +16,10 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Conversor
     public class PaginaSeletorConteudoCentralConverter : IValueConverter
     {
         private static readonly ConditionalWeakTable<object, Xamarin.Forms.View> Vistas = new ConditionalWeakTable<object, Xamarin.Forms.View>();
-        private static readonly ConcurrentDictionary<Type, ConstructorInfo> Construtores = new ConcurrentDictionary<Type, ConstructorInfo>();
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (value == null)
-            {
-                return null;
-            }
-            return Vistas.GetValue(value, CriarVista);
+            return value == null ? null : Vistas.GetValue(value, CriarVista);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
@@ -35,48 +29,14 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Conversor
 
         private static Xamarin.Forms.View CriarVista(object modelo)
         {
-            ConstructorInfo construtor = Construtores.GetOrAdd(modelo.GetType(), EncontrarConstrutor);
-            try
-            {
-                return (Xamarin.Forms.View)construtor.Invoke(new[] { modelo });
-            }
-            catch (TargetInvocationException erro) when (erro.InnerException != null)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(erro.InnerException).Throw();
-                throw;
-            }
-        }
-
-        private static ConstructorInfo EncontrarConstrutor(Type tipoModelo)
-        {
-            ConstructorInfo[] candidatos = TiposDoAplicativo()
-                .Where(tipo => typeof(ContentView).IsAssignableFrom(tipo) && !tipo.IsAbstract)
-                .SelectMany(tipo => tipo.GetConstructors(BindingFlags.Public | BindingFlags.Instance))
-                .Where(construtor =>
-                {
-                    ParameterInfo[] parametros = construtor.GetParameters();
-                    return parametros.Length == 1 && parametros[0].ParameterType == tipoModelo;
-                })
-                .OrderByDescending(construtor => construtor.GetCustomAttribute<InjectableAttribute>() != null)
-                .ThenBy(construtor => construtor.DeclaringType.FullName, StringComparer.Ordinal)
-                .ToArray();
-            if (candidatos.Length == 0)
-            {
-                throw new InvalidOperationException("No content view of the app takes a " + tipoModelo.FullName + ".");
-            }
-            return candidatos[0];
-        }
-
-        private static Type[] TiposDoAplicativo()
-        {
-            try
-            {
-                return typeof(PaginaSeletorConteudoCentralConverter).Assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException erro)
-            {
-                return erro.Types.Where(tipo => tipo != null).ToArray();
-            }
+            ConstructorInfo construtor = typeof(PaginaSeletorConteudoCentralConverter).Assembly.GetTypes()
+                .Where(tipo => typeof(ContentView).IsAssignableFrom(tipo))
+                .SelectMany(tipo => tipo.GetConstructors())
+                .Where(candidato => candidato.GetParameters().Select(parametro => parametro.ParameterType).SequenceEqual(new[] { modelo.GetType() }))
+                .OrderByDescending(candidato => candidato.GetCustomAttribute<InjectableAttribute>() != null)
+                .FirstOrDefault()
+                ?? throw new InvalidOperationException("No content view of the app takes a " + modelo.GetType().FullName + ".");
+            return (Xamarin.Forms.View)construtor.Invoke(new[] { modelo });
         }
     }
 }
