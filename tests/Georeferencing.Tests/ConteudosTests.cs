@@ -69,6 +69,16 @@ namespace Georeferencing.Tests
         }
 
         [Fact]
+        public void PintarTrajetoriaLigaEDesligaATrilhaNoMapa()
+        {
+            var terminal = Modulo(typeof(SeletorPlantioDeMudasMarcadorDeCovasApresentacao));
+            terminal.Fazer("tap Navegação", "tap icone_pintura.png", "tap Power", "maquina Latitude -22.5");
+            Assert.Contains("0 grupos de telemetria", terminal.Fazer("tap Relatorio"));
+            terminal.Fazer("tap Navegação", "tap icone_pintura.png", "maquina Latitude -22.6");
+            Assert.Contains("1 grupos de telemetria", terminal.Fazer("tap Relatorio"));
+        }
+
+        [Fact]
         public void NavegacaoDoNenhumMostraABarraDeLuz()
         {
             var terminal = Modulo(typeof(SeletorPlantioDeMudasNenhumApresentacao));

@@ -56,6 +56,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
             BtnRealinharEsquerda = Conteudo.ComandoRealinharEsquerda;
             BtnRealinharCentral = Conteudo.ComandoRealinharCentral;
             BtnRealinharDireita = Conteudo.ComandoRealinharDireita;
+            BtnPintarTrajetoria = Conteudo.ComandoPintarTrajetoria;
             InitializeComponent();
         }
 

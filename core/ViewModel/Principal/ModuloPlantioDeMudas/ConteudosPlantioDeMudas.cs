@@ -81,7 +81,8 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
 
     /// <summary>
     /// Navegação content: map, guidance, the view menu and the realignment menu. ComandoManobra shows or hides the
-    /// realignment buttons; each realignment sends the controller its side and hides them.
+    /// realignment buttons; each realignment sends the controller its side and hides them; ComandoPintarTrajetoria
+    /// switches the painting of the machine's trail on the map.
     /// </summary>
     public abstract class ConteudoNavegacaoPlantioDeMudasViewModel : ConteudoMapaPlantioDeMudasViewModel
     {
@@ -91,6 +92,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
             ComandoRealinharEsquerda = new SynchronizedCommand(() => Realinhar(LadoRealinhamento.Esquerda));
             ComandoRealinharCentral = new SynchronizedCommand(() => Realinhar(LadoRealinhamento.Centro));
             ComandoRealinharDireita = new SynchronizedCommand(() => Realinhar(LadoRealinhamento.Direita));
+            ComandoPintarTrajetoria = new SynchronizedCommand(() => ConfiguracaoPlantioDeMudas.MonitorDispositivos.PintarTrajetoria = !ConfiguracaoPlantioDeMudas.MonitorDispositivos.PintarTrajetoria);
         }
 
         /// <summary>The realignment buttons (left, centre, right) show.</summary>
@@ -103,6 +105,8 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
         public SynchronizedCommand ComandoRealinharCentral { get; }
 
         public SynchronizedCommand ComandoRealinharDireita { get; }
+
+        public SynchronizedCommand ComandoPintarTrajetoria { get; }
 
         private void Realinhar(LadoRealinhamento lado)
         {

@@ -31,6 +31,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
             BtnRealinharEsquerda = Conteudo.ComandoRealinharEsquerda;
             BtnRealinharCentral = Conteudo.ComandoRealinharCentral;
             BtnRealinharDireita = Conteudo.ComandoRealinharDireita;
+            BtnPintarTrajetoria = Conteudo.ComandoPintarTrajetoria;
             InitializeComponent();
         }
 

@@ -8,13 +8,14 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao
     /// <summary>
     /// Keeps what the devices report: the working vehicles, the controllers and the telemetry layers. While the controller is
     /// on, each position the GPS reports extends the current continuous trail (a new trail each time it is switched on), and
-    /// each hole marked adds the position where it was marked to the point layer.
+    /// each hole marked adds the position where it was marked to the point layer. With PintarTrajetoria off the trail is not painted.
     /// </summary>
     public class MonitorDispositivos
     {
         private readonly ControladorPlantioDeMudas controlador;
         private ObservableCollection<GeographicPosition> trilhaAtual;
         private long covasRegistradas;
+        private bool pintarTrajetoria = true;
 
         public MonitorDispositivos(ControladorPlantioDeMudas controlador)
         {
@@ -36,6 +37,17 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao
         public MonitorDispositivosTrabalhando MonitorDispositivosTrabalhando { get; }
 
         public MonitorControladores MonitorControladores { get; }
+
+        /// <summary>The positions reported extend the continuous trail; switching it off ends the current trail.</summary>
+        public bool PintarTrajetoria
+        {
+            get => pintarTrajetoria;
+            set
+            {
+                pintarTrajetoria = value;
+                trilhaAtual = null;
+            }
+        }
 
         public ObservableCollection<ObservableCollection<GeographicPosition>> ColecaoDeColecaoTelemetriaContinua { get; } = new ObservableCollection<ObservableCollection<GeographicPosition>>();
 
@@ -73,7 +85,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao
 
         private void RegistrarPosicao()
         {
-            if (!controlador.Ligado)
+            if (!controlador.Ligado || !PintarTrajetoria)
             {
                 return;
             }

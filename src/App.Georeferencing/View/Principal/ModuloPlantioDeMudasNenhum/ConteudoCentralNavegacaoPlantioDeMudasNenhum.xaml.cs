@@ -39,6 +39,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
             BtnRealinharDireita = new SynchronizedCommand(TaskBtnRealinhamentoDireita);
             BtnRealinharCentral = new SynchronizedCommand(TaskBtnRealinhamentoCentral);
             BtnRealinharEsquerda = new SynchronizedCommand(TaskBtnRealinhamentoEsquerda);
+            BtnPintarTrajetoria = Conteudo.ComandoPintarTrajetoria;
             InitializeComponent();
 
         }

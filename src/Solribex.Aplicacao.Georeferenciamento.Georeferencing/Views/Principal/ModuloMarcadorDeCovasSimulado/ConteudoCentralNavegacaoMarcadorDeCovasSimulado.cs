@@ -66,6 +66,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
             BtnRealinharEsquerda = Conteudo.ComandoRealinharEsquerda;
             BtnRealinharCentral = Conteudo.ComandoRealinharCentral;
             BtnRealinharDireita = Conteudo.ComandoRealinharDireita;
+            BtnPintarTrajetoria = Conteudo.ComandoPintarTrajetoria;
             InitializeComponent();
         }
 

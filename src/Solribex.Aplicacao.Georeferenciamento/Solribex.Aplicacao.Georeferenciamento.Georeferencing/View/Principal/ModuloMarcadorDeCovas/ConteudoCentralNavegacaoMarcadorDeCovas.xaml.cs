@@ -52,6 +52,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         public SynchronizedCommand BtnRealinharEsquerda => Conteudo.ComandoRealinharEsquerda;
         public SynchronizedCommand BtnRealinharCentral => Conteudo.ComandoRealinharCentral;
         public SynchronizedCommand BtnRealinharDireita => Conteudo.ComandoRealinharDireita;
+        public SynchronizedCommand BtnPintarTrajetoria => Conteudo.ComandoPintarTrajetoria;
 
         public ConteudoCentralNavegacaoMarcadorDeCovasViewModel Conteudo
         {

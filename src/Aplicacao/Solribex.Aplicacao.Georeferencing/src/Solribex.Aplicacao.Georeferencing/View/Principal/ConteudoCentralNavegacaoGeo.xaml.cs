@@ -49,6 +49,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
         public SynchronizedCommand BtnRealinharEsquerda => Conteudo.ComandoRealinharEsquerda;
         public SynchronizedCommand BtnRealinharCentral => Conteudo.ComandoRealinharCentral;
         public SynchronizedCommand BtnRealinharDireita => Conteudo.ComandoRealinharDireita;
+        public SynchronizedCommand BtnPintarTrajetoria => Conteudo.ComandoPintarTrajetoria;
 
         public ConteudoCentralNavegacaoGeoViewModel Conteudo
         {
