@@ -77,7 +77,7 @@ namespace Georeferencing.Example
                     break;
                 case "maquina":
                     string[] leitura = argumento.Split(' ', 2);
-                    Maquina.Reportar(leitura[0], double.Parse(leitura[1], CultureInfo.InvariantCulture));
+                    Maquina.Reportar(leitura[0], double.Parse(leitura[1].Replace(',', '.'), CultureInfo.InvariantCulture));
                     break;
                 case "": break;
                 default: throw new InvalidOperationException($"Comando desconhecido: {partes[0]} (tap, type, back, fora, maquina, quit)");

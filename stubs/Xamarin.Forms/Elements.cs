@@ -313,6 +313,12 @@ namespace Xamarin.Forms
             }
         }
 
+        internal void LayoutAnew(Rectangle bounds)
+        {
+            this.bounds = default(Rectangle);
+            Layout(bounds);
+        }
+
         protected virtual void OnSizeAllocated(double width, double height)
         {
             ArrangeChildren(width, height);

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Xamarin.Forms
@@ -22,7 +23,21 @@ namespace Xamarin.Forms
         public static void Show(Page page)
         {
             page.SendAppearing();
-            page.Layout(Screen);
+            LayOut(page);
+        }
+
+        // As on the device, a page shown is laid out anew once the UI thread is free (after the tap that showed it).
+        public static void LayOut(Page page)
+        {
+            var context = SynchronizationContext.Current;
+            if (context == null)
+            {
+                page.LayoutAnew(Screen);
+            }
+            else
+            {
+                context.Post(state => page.LayoutAnew(Screen), null);
+            }
         }
 
         public static void Hide(Page page)

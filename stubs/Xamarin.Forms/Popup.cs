@@ -90,7 +90,7 @@ namespace Rg.Plugins.Popup.Services
                     page.Parent = Application.Current;
                 }
                 page.SendAppearing();
-                page.Layout(Host.Screen);
+                Host.LayOut(page);
                 return Task.CompletedTask;
             }
 

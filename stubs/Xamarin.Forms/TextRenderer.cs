@@ -226,12 +226,12 @@ namespace Xamarin.Forms
         }
 
         // A tap reaches the tap gesture recognizers of the element found or of its nearest ancestor that has them;
-        // a label that cannot be tapped stands for the first tappable element after it (the button it labels).
+        // a label that cannot be tapped stands for the first tappable element after it in its container (the button it labels).
         public static void Tap(string textOrName)
         {
             var found = Find(textOrName);
             var visible = VisibleElements(RequireTopPage()).ToList();
-            var view = Tappable(found) ?? (found is Label && Simplified(TextOf(found)) == Simplified(textOrName) ? visible.Skip(visible.IndexOf(found) + 1).Select(Tappable).FirstOrDefault(v => v != null) : null)
+            var view = Tappable(found) ?? (found is Label && Simplified(TextOf(found)) == Simplified(textOrName) ? visible.Skip(visible.IndexOf(found) + 1).Where(e => IsInside(e, found.Parent)).Select(Tappable).FirstOrDefault(v => v != null) : null)
                 ?? throw new InvalidOperationException("\"" + textOrName + "\" (" + found.GetType().Name + ") cannot be tapped");
             if (!IsEnabled(view))
             {
@@ -241,6 +241,18 @@ namespace Xamarin.Forms
             {
                 recognizer.SendTapped(view);
             }
+        }
+
+        private static bool IsInside(Element element, Element container)
+        {
+            for (; element != null; element = element.Parent)
+            {
+                if (element == container)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static View Tappable(Element found)

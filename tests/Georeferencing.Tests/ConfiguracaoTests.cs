@@ -38,6 +38,7 @@ namespace Georeferencing.Tests
         {
             var terminal = new Terminal();
             terminal.Executar<ConfiguracaoDoAplicativo>();
+            Assert.Contains("Picker = \"Nenhum\"", terminal.Fazer("type Tipo de Contole Nenhum"));
             string tela = terminal.Fazer("type Tipo de Contole Sensor de Mudas", "type Distancia entre linhas 2,8", "back");
             Assert.Contains("Label \"Marcador\"", tela);
             Assert.Empty(terminal.Host.Maquina.ComandosRecebidos);

@@ -122,19 +122,25 @@ namespace Georeferencing.Tests
         {
             var terminal = new Terminal();
             var root = TextRenderer.TopPage;
-            terminal.Fazer("tap Marcador");
-            var popUp = (PopUpPosicionavel)TextRenderer.TopPage;
+            AssertAoLado(Terminal.Primeiro<BotaoNodo>(root), terminal, "tap Marcador");
 
-            var no = Terminal.Primeiro<BotaoNodo>(root);
-            double esquerda = 0, topo = 0;
-            for (Element e = no; e is VisualElement v && !(e is Page); e = e.Parent)
+            terminal.Fazer("back");
+            terminal.Executar<ConfiguracaoDoAplicativo>();
+            terminal.Fazer("type Tipo de Contole Sensor de Mudas", "tap Confirmar");
+            AssertAoLado(Terminal.Primeiro<Frame>(root, "frmSensor"), terminal, "tap Sensor");
+        }
+
+        private static void AssertAoLado(VisualElement tocado, Terminal terminal, string toque)
+        {
+            terminal.Fazer(toque);
+            var conteudo = (View)((PopUpPosicionavel)TextRenderer.TopPage).Content;
+            double esquerda = 0;
+            for (Element e = tocado; e is VisualElement v && !(e is Page); e = e.Parent)
             {
                 esquerda += v.X;
-                topo += v.Y;
             }
-            var conteudo = (View)popUp.Content;
-            Assert.True(conteudo.X >= esquerda + no.Width || conteudo.X + conteudo.Width <= esquerda, $"pop-up em {conteudo.Bounds}, nó em {esquerda},{topo}");
-            Assert.True(no.Width > 0 && conteudo.Width > 0);
+            Assert.True(tocado.Width > 0 && conteudo.Width > 0);
+            Assert.True(conteudo.X >= esquerda + tocado.Width || conteudo.X + conteudo.Width <= esquerda, $"pop-up em {conteudo.Bounds}, tocado em x={esquerda}");
         }
     }
 }

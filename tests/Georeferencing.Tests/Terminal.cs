@@ -37,7 +37,7 @@ namespace Georeferencing.Tests
             return Tela;
         }
 
-        public static T Primeiro<T>(Element raiz) where T : Element
-            => raiz as T ?? raiz.LogicalChildren.Select(Primeiro<T>).FirstOrDefault(e => e != null);
+        public static T Primeiro<T>(Element raiz, string nome = null) where T : Element
+            => raiz is T encontrado && (nome == null || encontrado.StyleId == nome) ? encontrado : raiz.LogicalChildren.Select(filho => Primeiro<T>(filho, nome)).FirstOrDefault(e => e != null);
     }
 }

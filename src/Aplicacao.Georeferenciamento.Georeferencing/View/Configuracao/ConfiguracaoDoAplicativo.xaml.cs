@@ -26,7 +26,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
         private DataTemplate templateNenhum, templateSensorDeMudas, templateMarcadorDeCovas;
         private ConfiguracaoDoAplicativo configuracaoDoAplicativo;
 
-        private object CarregarTemplateNenhum() => CriarTemplateTelaCarregadaIncorretamente().CreateContent();
+        private object CarregarTemplateNenhum() => CriarLayoutDeConfiguracao();
 
         private object CarregarTemplateSensorDeMudas() => CriarLayoutDeConfiguracao();
 

@@ -208,8 +208,5 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPl
             Translado = controlador.Translado;
             TotalHa = controlador.TotalHa;
         }
-
-        public override string ToString()
-            => string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0:N2} ha", AreaTrabalhada);
     }
 }
