@@ -77,6 +77,10 @@ namespace Georeferencing.Example
                     break;
                 case "maquina":
                     string[] leitura = argumento.Split(' ', 2);
+                    if (leitura.Length < 2)
+                    {
+                        throw new InvalidOperationException("maquina <leitura> <valor>");
+                    }
                     Maquina.Reportar(leitura[0], double.Parse(leitura[1].Replace(',', '.'), CultureInfo.InvariantCulture));
                     break;
                 case "": break;
@@ -89,17 +93,20 @@ namespace Georeferencing.Example
         // "type <x:Name or label> <value>": both may hold spaces; the longest target that exists is taken.
         private static void Digitar(string argumento)
         {
-            for (int espaco = argumento.LastIndexOf(' '); ; espaco = argumento.LastIndexOf(' ', espaco - 1))
+            InvalidOperationException primeiroErro = null;
+            for (int espaco = argumento.LastIndexOf(' '); espaco > 0; espaco = argumento.LastIndexOf(' ', espaco - 1))
             {
                 try
                 {
-                    TextRenderer.Type(espaco < 0 ? argumento : argumento.Substring(0, espaco), espaco < 0 ? string.Empty : argumento.Substring(espaco + 1));
+                    TextRenderer.Type(argumento.Substring(0, espaco), argumento.Substring(espaco + 1));
                     return;
                 }
-                catch (InvalidOperationException) when (espaco > 0)
+                catch (InvalidOperationException erro)
                 {
+                    primeiroErro = primeiroErro ?? erro;
                 }
             }
+            throw primeiroErro ?? new InvalidOperationException("type <x:Name or label> <value>");
         }
 
         /// <summary>The UI thread's queue: work posted to it runs when the host is idle, one item at a time.</summary>
