@@ -279,8 +279,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao
     using View = Xamarin.Forms.View;
 
     using System.Collections;
-    using System.Collections.Generic;
-    using System.Collections.Specialized;
+    using System.Linq;
 
     public enum DirecaoSeta
     {
@@ -343,41 +342,13 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao
             }
         }
 
+        // The Picker follows the changes of a list it is given; any other sequence is copied.
         private void AoTrocarLista(object antiga, object nova)
-        {
-            if (antiga is INotifyCollectionChanged observavelAntiga)
-            {
-                observavelAntiga.CollectionChanged -= AoMudarItensDaLista;
-            }
-
-            if (nova is INotifyCollectionChanged observavelNova)
-            {
-                observavelNova.CollectionChanged += AoMudarItensDaLista;
-            }
-
-            AoMudarLista();
-        }
-
-        private void AoMudarItensDaLista(object sender, NotifyCollectionChangedEventArgs e)
-        {
-            AoMudarLista();
-        }
-
-        private void AoMudarLista()
         {
             sincronizando = true;
             try
             {
-                var lista = new List<object>();
-                if (ListaItens != null)
-                {
-                    foreach (var item in ListaItens)
-                    {
-                        lista.Add(item);
-                    }
-                }
-
-                seletor.ItemsSource = lista;
+                seletor.ItemsSource = nova as IList ?? ((IEnumerable)nova)?.Cast<object>().ToList();
                 seletor.SelectedItem = ItemSelecionado;
             }
             finally
