@@ -47,18 +47,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
-        internal static string ConfiguracaoCancelar {
-            get {
-                return ResourceManager.GetString("ConfiguracaoCancelar", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoConfirmar {
-            get {
-                return ResourceManager.GetString("ConfiguracaoConfirmar", resourceCulture);
-            }
-        }
-        
         internal static string ConfiguracaoControleDoMarcadorConfiguracaoDeControle {
             get {
                 return ResourceManager.GetString("ConfiguracaoControleDoMarcadorConfiguracaoDeControle", resourceCulture);
@@ -185,18 +173,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
-        internal static string ConfiguracaoDoAplicativoLarguraDeTrabalho {
-            get {
-                return ResourceManager.GetString("ConfiguracaoDoAplicativoLarguraDeTrabalho", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoDoAplicativoMarcadorDeCova {
-            get {
-                return ResourceManager.GetString("ConfiguracaoDoAplicativoMarcadorDeCova", resourceCulture);
-            }
-        }
-        
         internal static string ConfiguracaoDoAplicativoParametroControlador {
             get {
                 return ResourceManager.GetString("ConfiguracaoDoAplicativoParametroControlador", resourceCulture);
@@ -251,51 +227,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
-        internal static string ConfiguracaoEnderecoDoMarcadorConfigurarEnderecoDasValvulas {
-            get {
-                return ResourceManager.GetString("ConfiguracaoEnderecoDoMarcadorConfigurarEnderecoDasValvulas", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoEnderecoDoMarcadorConfigurarEnderecoModuloPrincipal {
-            get {
-                return ResourceManager.GetString("ConfiguracaoEnderecoDoMarcadorConfigurarEnderecoModuloPrincipal", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoEnderecoDoMarcadorModulo {
-            get {
-                return ResourceManager.GetString("ConfiguracaoEnderecoDoMarcadorModulo", resourceCulture);
-            }
-        }
-        
         internal static string ConfiguracaoEnderecoDoMarcadorTitulo {
             get {
                 return ResourceManager.GetString("ConfiguracaoEnderecoDoMarcadorTitulo", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoEnderecoDoMarcadorValvula {
-            get {
-                return ResourceManager.GetString("ConfiguracaoEnderecoDoMarcadorValvula", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoLabelDiurno {
-            get {
-                return ResourceManager.GetString("ConfiguracaoLabelDiurno", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoLabelDoseTeorica {
-            get {
-                return ResourceManager.GetString("ConfiguracaoLabelDoseTeorica", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoLabelGPS {
-            get {
-                return ResourceManager.GetString("ConfiguracaoLabelGPS", resourceCulture);
             }
         }
         
@@ -305,45 +239,15 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
-        internal static string ConfiguracaoLabelRover {
-            get {
-                return ResourceManager.GetString("ConfiguracaoLabelRover", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoLabelRTK {
-            get {
-                return ResourceManager.GetString("ConfiguracaoLabelRTK", resourceCulture);
-            }
-        }
-        
         internal static string ConfiguracaoLabelSensor {
             get {
                 return ResourceManager.GetString("ConfiguracaoLabelSensor", resourceCulture);
             }
         }
         
-        internal static string ConfiguracaoLabelSistema {
-            get {
-                return ResourceManager.GetString("ConfiguracaoLabelSistema", resourceCulture);
-            }
-        }
-        
         internal static string ConfiguracaoLabelTestarMarcadorDeCovas {
             get {
                 return ResourceManager.GetString("ConfiguracaoLabelTestarMarcadorDeCovas", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoLabelTrabalho {
-            get {
-                return ResourceManager.GetString("ConfiguracaoLabelTrabalho", resourceCulture);
-            }
-        }
-        
-        internal static string ConfiguracaoVoltar {
-            get {
-                return ResourceManager.GetString("ConfiguracaoVoltar", resourceCulture);
             }
         }
         
@@ -356,12 +260,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
         internal static string ConfigurarEnderecoDoModuloPrincipal {
             get {
                 return ResourceManager.GetString("ConfigurarEnderecoDoModuloPrincipal", resourceCulture);
-            }
-        }
-        
-        internal static string ConfigurarMetasDeAreaTrabalhada {
-            get {
-                return ResourceManager.GetString("ConfigurarMetasDeAreaTrabalhada", resourceCulture);
             }
         }
         
@@ -407,12 +305,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
-        internal static string ConfigurarMetasDeVelocidadeTitulo {
-            get {
-                return ResourceManager.GetString("ConfigurarMetasDeVelocidadeTitulo", resourceCulture);
-            }
-        }
-        
         internal static string ConfigurarMetasDeVelocidadeVelocidadeMaxima {
             get {
                 return ResourceManager.GetString("ConfigurarMetasDeVelocidadeVelocidadeMaxima", resourceCulture);
@@ -422,12 +314,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
         internal static string DoseTeoricaBotao {
             get {
                 return ResourceManager.GetString("DoseTeoricaBotao", resourceCulture);
-            }
-        }
-        
-        internal static string DoseTeoricaTitulo {
-            get {
-                return ResourceManager.GetString("DoseTeoricaTitulo", resourceCulture);
             }
         }
         
@@ -497,54 +383,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
-        internal static string InformacaoDoSistemaLabelDados {
-            get {
-                return ResourceManager.GetString("InformacaoDoSistemaLabelDados", resourceCulture);
-            }
-        }
-        
-        internal static string InformacaoDoSistemaLabelNumeroSerie {
-            get {
-                return ResourceManager.GetString("InformacaoDoSistemaLabelNumeroSerie", resourceCulture);
-            }
-        }
-        
-        internal static string InformacaoDoSistemaLabelVersaoSoftware {
-            get {
-                return ResourceManager.GetString("InformacaoDoSistemaLabelVersaoSoftware", resourceCulture);
-            }
-        }
-        
-        internal static string InformacaoDoSistemaTitulo {
-            get {
-                return ResourceManager.GetString("InformacaoDoSistemaTitulo", resourceCulture);
-            }
-        }
-        
-        internal static string MenuEsquerdoConfiguracao {
-            get {
-                return ResourceManager.GetString("MenuEsquerdoConfiguracao", resourceCulture);
-            }
-        }
-        
-        internal static string MenuEsquerdoNavegação {
-            get {
-                return ResourceManager.GetString("MenuEsquerdoNavegação", resourceCulture);
-            }
-        }
-        
-        internal static string MenuEsquerdoOperacao {
-            get {
-                return ResourceManager.GetString("MenuEsquerdoOperacao", resourceCulture);
-            }
-        }
-        
-        internal static string MenuEsquerdoSair {
-            get {
-                return ResourceManager.GetString("MenuEsquerdoSair", resourceCulture);
-            }
-        }
-        
         internal static string OperacaoLabelCovasHectare {
             get {
                 return ResourceManager.GetString("OperacaoLabelCovasHectare", resourceCulture);
@@ -563,27 +401,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
             }
         }
         
-        internal static string OperacaoLabelDoseTeorica {
-            get {
-                return ResourceManager.GetString("OperacaoLabelDoseTeorica", resourceCulture);
-            }
-        }
-        
-        internal static string OperacaoLabelMarcacaoDeCovas {
-            get {
-                return ResourceManager.GetString("OperacaoLabelMarcacaoDeCovas", resourceCulture);
-            }
-        }
-        
         internal static string OperacaoLabelMarcacaoDeMudas {
             get {
                 return ResourceManager.GetString("OperacaoLabelMarcacaoDeMudas", resourceCulture);
-            }
-        }
-        
-        internal static string OperacaoLabelMarcarManual {
-            get {
-                return ResourceManager.GetString("OperacaoLabelMarcarManual", resourceCulture);
             }
         }
         
@@ -674,78 +494,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Traducao {
         internal static string PopUpSistemaTitulo {
             get {
                 return ResourceManager.GetString("PopUpSistemaTitulo", resourceCulture);
-            }
-        }
-        
-        internal static string RootBotaoDesligado {
-            get {
-                return ResourceManager.GetString("RootBotaoDesligado", resourceCulture);
-            }
-        }
-        
-        internal static string RootBotaoLigado {
-            get {
-                return ResourceManager.GetString("RootBotaoLigado", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoDesligado {
-            get {
-                return ResourceManager.GetString("RootNavegacaoDesligado", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoLimites {
-            get {
-                return ResourceManager.GetString("RootNavegacaoLimites", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoModoGuia {
-            get {
-                return ResourceManager.GetString("RootNavegacaoModoGuia", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoMostrarVeiculo {
-            get {
-                return ResourceManager.GetString("RootNavegacaoMostrarVeiculo", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoTravar {
-            get {
-                return ResourceManager.GetString("RootNavegacaoTravar", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoVista2D {
-            get {
-                return ResourceManager.GetString("RootNavegacaoVista2D", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoVista3D {
-            get {
-                return ResourceManager.GetString("RootNavegacaoVista3D", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoZoomMais {
-            get {
-                return ResourceManager.GetString("RootNavegacaoZoomMais", resourceCulture);
-            }
-        }
-        
-        internal static string RootNavegacaoZoomMenos {
-            get {
-                return ResourceManager.GetString("RootNavegacaoZoomMenos", resourceCulture);
-            }
-        }
-        
-        internal static string RootTitulo {
-            get {
-                return ResourceManager.GetString("RootTitulo", resourceCulture);
             }
         }
     }
