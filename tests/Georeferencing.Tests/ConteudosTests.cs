@@ -48,6 +48,12 @@ namespace Georeferencing.Tests
             string tela = simulado.Fazer("tap Navegação", "tap Power", "maquina Latitude -22.5", "maquina Latitude -22.6");
             Assert.Contains("Label \"Mapa: 1 veículos, 1 implementos, 1 grupos de telemetria (2D", tela);
             Assert.Contains("2 grupos de telemetria", simulado.Fazer("tap Marcar"));
+            tela = simulado.Fazer("maquina DistanceToLine 1.5", "maquina LineNumber 4", "maquina ArrowOn 2");
+            Assert.Equal(2, tela.Split("Label \"Linha 4: 1,50 m (seta 2)\"").Length - 1);   // both light bars guide
+
+            var sensor = Modulo(typeof(SeletorSensorDeMudasSimuladoApresentacao));
+            tela = sensor.Fazer("tap Navegação", "tap Power", "maquina Latitude -22.5", "maquina Latitude -22.6");
+            Assert.Contains("1 grupos de telemetria", tela);   // the trail, not the (empty) marks
 
             var terminal = Modulo(typeof(SeletorPlantioDeMudasMarcadorDeCovasApresentacao));
             tela = terminal.Fazer("tap Navegação");

@@ -78,8 +78,8 @@ namespace Georeferencing.Tests
         {
             var cor = new EstadoTelaRootColorConverter { CorOperacaoTrue = "#1", CorOperacaoFalse = "#2", CorConfiguracaoTrue = "#3", CorConfiguracaoFalse = "#4", CorNavegacaoTrue = "#5", CorNavegacaoFalse = "#6" };
             Assert.Equal("#1", cor.Convert(EnumTelaRoot.Operacao, typeof(Color), EnumTelaRoot.Operacao, null));
-            Assert.Equal("#4", cor.Convert(EnumTelaRoot.Configuracao, typeof(Color), EnumTelaRoot.Operacao, null));
-            Assert.Equal("#6", cor.Convert(EnumTelaRoot.Navegacao, typeof(Color), EnumTelaRoot.Operacao, null));
+            Assert.Equal("#2", cor.Convert(EnumTelaRoot.Configuracao, typeof(Color), EnumTelaRoot.Operacao, null));
+            Assert.Equal("#6", cor.Convert(EnumTelaRoot.Operacao, typeof(Color), EnumTelaRoot.Navegacao, null));
             Assert.IsType<object>(cor.Convert(EnumTelaRoot.Navegacao, typeof(string), EnumTelaRoot.Operacao, null));
 
             var imagem = new EstadoTelaRootImageConverter { ImagemOperacaoTrue = "op1.png", ImagemOperacaoFalse = "op0.png", ImagemConfiguracaoTrue = "cf1.png", ImagemConfiguracaoFalse = "cf0.png", ImagemNavegacaoTrue = "nv1.png", ImagemNavegacaoFalse = "nv0.png" };

@@ -121,6 +121,12 @@ namespace Georeferencing.Tests
             terminal.Fazer("back", "tap Sair", "tap Sensor");
             Assert.Contains("== Page InformacaoGpsSensor ==", terminal.Fazer("tap GPS", "tap Informação"));
             Assert.Contains("== PopUp SensorMudaPopUp ==", terminal.Fazer("back", "tap Sensor", "tap Configurar Sensor"));
+
+            var sensor = Modulo<SeletorSensorDeMudasSimuladoApresentacao>();
+            Assert.Contains("== PopUp SensorMudaPopUp ==", sensor.Fazer("tap btnSensorMudas", "tap Configurar Sensor de Covas"));
+            Assert.Contains("== PopUp SensorMudaAvancadoPopUp ==", sensor.Fazer("back", "tap btnSensorMudas", "tap Configurações Avançadas"));
+            var marcador = Modulo<SeletorPlantioDeMudasMarcadorDeCovasSimuladoApresentacao>();
+            Assert.Contains("== PopUp MarcadorDeCovasAvancadoPopUp ==", marcador.Fazer("tap Pistão", "tap Configurações Avançadas"));
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Conversor
                 EnumTelaRoot estado = (EnumTelaRoot)value;
                 EnumTelaRoot telaRoot = (EnumTelaRoot)parameter;
 
-                switch (estado)
+                switch (telaRoot)
                 {
                     case EnumTelaRoot.Operacao:
                         return estado == telaRoot ? corOperacaoTrue : corOperacaoFalse;

@@ -80,10 +80,7 @@ using Solribex.Presentation.View.XamarinFormsContext.Popup;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [PropertyChanged.AddINotifyPropertyChangedInterface]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario sessao, bool funcaoPontual, SinglePrecisionScreenFactory funcao
-        ), Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>
     {
 
     }

@@ -18,9 +18,7 @@ using Solribex.Infraestrutura.Plataforms.Recursos;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [PropertyChanged.AddINotifyPropertyChangedInterface]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario sessaoUsuario, bool isCoordenadoraCampo, SinglePrecisionScreenFactory singlePrecisionScreenFactory), Void>
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>
     {
 
     }

@@ -67,9 +67,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
         /// <summary>The planting controller's application model: controller, device session, job, readings and figures.</summary>
         public ModeloAplicacaoControladorPlantioDeMudas ModeloAplicacaoControladorPlantioDeMudas { get; }
 
-        /// <summary>Same as <see cref="ModeloAplicacaoControladorPlantioDeMudas"/> (name some views bind).</summary>
-        public ModeloAplicacaoControladorPlantioDeMudas ModeloAplicacaoControladoroPlantioDeMuda => ModeloAplicacaoControladorPlantioDeMudas;
-
         /// <summary>Vehicles, controllers and telemetry layers of the machine.</summary>
         public MonitorDispositivos MonitorDispositivos { get; }
 

@@ -52,7 +52,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
         /// <summary>Opens the controller's pop-up (null for a module without controller).</summary>
         protected ICommand ComandoConfiguracaoControlador { get; }
 
-        private ICommand Abrir(LifecycleStep<Void, Void> tela)
+        protected ICommand Abrir(LifecycleStep<Void, Void> tela)
         {
             var abertura = new AberturaDeTela();
             return new SynchronizedCommand(async () => await abertura.AbrirAsync(ConfiguracaoPlantioDeMudas?.ContextoDeExecucao, tela));

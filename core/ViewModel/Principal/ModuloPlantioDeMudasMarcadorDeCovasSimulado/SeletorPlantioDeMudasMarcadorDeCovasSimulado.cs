@@ -34,13 +34,18 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
             PresenterBase<InformacaoSistemaViewModel, Void, Void> informacaoSistema,
             PresenterBase<ConfiguracaoGeoGpsViewModel, Void, Void> configuracaoGeoGps,
             PresenterBase<InformacaoDoGpsViewModel, Void, Void> informacaoGps,
-            PresenterBase<MarcadorDeCovasPopUpViewModel, Void, Void> marcadorDeCovasPopUp)
+            PresenterBase<MarcadorDeCovasPopUpViewModel, Void, Void> marcadorDeCovasPopUp,
+            PresenterBase<MarcadorDeCovasAvancadoPopUpViewModel, Void, Void> marcadorDeCovasAvancadoPopUp)
             : base(informacaoSistema, configuracaoGeoGps, informacaoGps, marcadorDeCovasPopUp)
         {
+            ComandoConfiguracaoAvancadaPlantioDeMudasMarcadorDeCovas = Abrir(marcadorDeCovasAvancadoPopUp);
         }
 
-        /// <summary>"Configurar Pistão" and "Configurações Avançadas": open the hole marker's pop-up.</summary>
+        /// <summary>"Configurar Pistão": opens the hole marker's pop-up.</summary>
         public ICommand ComandoConfiguracaoPlantioDeMudasMarcadorDeCovas => ComandoConfiguracaoControlador;
+
+        /// <summary>"Configurações Avançadas": opens the hole marker's advanced pop-up.</summary>
+        public ICommand ComandoConfiguracaoAvancadaPlantioDeMudasMarcadorDeCovas { get; }
     }
 
     /// <summary>Operação content (the view binds the controller's readings through ConfiguracaoPlantioDeMudas).</summary>

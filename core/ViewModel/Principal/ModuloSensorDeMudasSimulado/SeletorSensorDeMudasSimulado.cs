@@ -33,13 +33,18 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
             PresenterBase<InformacaoSistemaViewModel, Void, Void> informacaoSistema,
             PresenterBase<ConfiguracaoGeoGpsViewModel, Void, Void> configuracaoGeoGps,
             PresenterBase<InformacaoGpsSensorViewModel, Void, Void> informacaoGps,
-            PresenterBase<SensorMudaPopUpViewModel, Void, Void> sensorMudaPopUp)
+            PresenterBase<SensorMudaPopUpViewModel, Void, Void> sensorMudaPopUp,
+            PresenterBase<SensorMudaAvancadoPopUpViewModel, Void, Void> sensorMudaAvancadoPopUp)
             : base(informacaoSistema, configuracaoGeoGps, informacaoGps, sensorMudaPopUp)
         {
+            ComandoConfiguracaoAvancadaPlantioDeMudasSensorDeMudas = Abrir(sensorMudaAvancadoPopUp);
         }
 
-        /// <summary>"Configurar Sensor de Covas" and "Configurações Avançadas": open the seedling sensor's pop-up.</summary>
+        /// <summary>"Configurar Sensor de Covas": opens the seedling sensor's pop-up.</summary>
         public ICommand ComandoConfiguracaoPlantioDeMudasSensorDeMudas => ComandoConfiguracaoControlador;
+
+        /// <summary>"Configurações Avançadas": opens the seedling sensor's advanced pop-up.</summary>
+        public ICommand ComandoConfiguracaoAvancadaPlantioDeMudasSensorDeMudas { get; }
     }
 
     /// <summary>Operação content (the view binds the controller's readings through ConfiguracaoPlantioDeMudas).</summary>
@@ -53,6 +58,10 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Pr
         /// <summary>Point telemetry layer of the machine (holes marked).</summary>
         public ObservableCollection<ObservableCollection<GeographicPosition>> ColecaoDeColecaoTelemetriaPontual
             => ConfiguracaoPlantioDeMudas?.MonitorDispositivos.ColecaoDeColecaoTelemetriaPontual;
+
+        /// <summary>Continuous telemetry layer of the machine (trails while working).</summary>
+        public ObservableCollection<ObservableCollection<GeographicPosition>> ColecaoDeColecaoTelemetriaContinua
+            => ConfiguracaoPlantioDeMudas?.MonitorDispositivos.ColecaoDeColecaoTelemetriaContinua;
 
         /// <summary>The module's controller model (guidance: distance to line, line number, lit arrow).</summary>
         public ModeloAplicacaoControladorPlantioDeMudas ModeloAplicacaoControladorPlantioDeMudasSensorDeMudasSimulado => ConfiguracaoPlantioDeMudas?.ModeloAplicacaoControladorPlantioDeMudas;

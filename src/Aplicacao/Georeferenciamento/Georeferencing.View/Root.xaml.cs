@@ -10,8 +10,6 @@ using Solribex.Drawing.Application.Screens.SinglePrecision;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
     public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>, LifecycleStep<(SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>, IDisposable, PresenterHandle
     {
     }

@@ -55,7 +55,7 @@ public partial class ConteudoCentralNavegacaoMarcadorDeCovasSimulado : ContentVi
         mapa.SetBinding(MapaShapeMaquinaUI.VeiculosProperty,
             CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.MonitorDispositivos.MonitorDispositivosTrabalhando.DispositivosTrabalhando", BindingMode.OneWay));
         mapa.SetBinding(MapaShapeUI.PerspectiveModeProperty,
-            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladoroPlantioDeMuda.PerspectiveMode", BindingMode.TwoWay));
+            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.PerspectiveMode", BindingMode.TwoWay));
         mapa.SetBinding(MapaShapeMaquinaUI.SelectedVehicleProperty,
             CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.MonitorDispositivos.MonitorDispositivosTrabalhando.Selecionado", BindingMode.OneWay));
         mapa.SetBinding(MapaShapeMaquinaUI.ImplementsProperty,
@@ -67,11 +67,11 @@ public partial class ConteudoCentralNavegacaoMarcadorDeCovasSimulado : ContentVi
         Grid.SetRow(barraLuzesPlantio, 0);
         barraLuzesPlantio.SetValue(LightbarUI.ArrowSpacingProperty, 30);
         barraLuzesPlantio.SetBinding(LightbarUI.DistanceProperty,
-            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.ComandoAlteraParametro", BindingMode.OneWay));
+            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.DistanceToLine", BindingMode.OneWay));
         barraLuzesPlantio.SetBinding(LightbarUI.LineProperty,
-            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.ComandoAlteraParametro", BindingMode.OneWay));
+            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.LineNumber", BindingMode.OneWay));
         barraLuzesPlantio.SetBinding(LightbarUI.PositionProperty,
-            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.ComandoAlteraParametro", BindingMode.OneWay));
+            CriarVinculoTela("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.ArrowOn", BindingMode.OneWay));
         barraLuzesPlantio.SetValue(LightbarUI.UseMeterProperty, true);
         gradePrincipal.Children.Add(barraLuzesPlantio);
 

@@ -36,6 +36,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
             BtnVistaGuide = new SynchronizedCommand(TaskBtnVistaGuide);
             BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista);
+            BtnZoomIn = new SynchronizedCommand(ZoomIn);
+            BtnZoomOut = new SynchronizedCommand(ZoomOut);
+            BtnVistaAerea = new SynchronizedCommand(VistaAerea);
+            BtnPerspectivaDoisD = new SynchronizedCommand(PerspectivaDoisD);
+            BtnPerspectivaTresD = new SynchronizedCommand(PerspectivaTresD);
 
             InitializeComponent();
         }

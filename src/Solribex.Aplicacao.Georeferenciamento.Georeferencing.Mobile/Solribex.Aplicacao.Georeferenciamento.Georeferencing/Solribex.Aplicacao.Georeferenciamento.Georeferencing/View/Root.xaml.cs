@@ -23,8 +23,6 @@ using PropertyChanged;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
     [XamlFilePath("View\\Root.xaml")]
     public partial class Root : ContentPage,
         PresenterBase<

@@ -153,7 +153,7 @@ public partial class ConteudoCentralConfiguracaoMarcadorDeCovasSimulado : Conten
         listItensMenuMarcadorCovas.Add(new ModeloApresentacaoItemMenu(
             Conteudo.ComandoConfiguracaoPlantioDeMudasMarcadorDeCovas, "Configurar Pistão"));
         listItensMenuMarcadorCovas.Add(new ModeloApresentacaoItemMenu(
-            Conteudo.ComandoConfiguracaoPlantioDeMudasMarcadorDeCovas, "Configurações Avançadas"));
+            Conteudo.ComandoConfiguracaoAvancadaPlantioDeMudasMarcadorDeCovas, "Configurações Avançadas"));
 
         var listMenuMarcador =
             new ModeloApresentacaoMenuContexto(listItensMenuMarcadorCovas, "Pistão");

@@ -255,7 +255,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
                     Spans = { new Span { FontAttributes = FontAttributes.Bold, FontSize = 50, Text = " m", TextColor = corTexto } }
                 }
             }, 7, 4, colunas: 2);
-            Posicionar(gradeLinhaGuia, new BarChartUI { BackgroundColor = Color.Red }, 0, 1, colunas: 5);
+            Posicionar(gradeLinhaGuia, new BarChartUI { BackgroundColor = Color.Red }, 9, 1, colunas: 5);
             Posicionar(grade, new ProportionalFrame
             {
                 BackgroundColor = corCartao,

@@ -156,7 +156,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
                  },
                  {
                      new ModeloApresentacaoItemMenu(
-                         Conteudo.ComandoConfiguracaoPlantioDeMudasSensorDeMudas,
+                         Conteudo.ComandoConfiguracaoAvancadaPlantioDeMudasSensorDeMudas,
                          "Configurações Avançadas", "")
                  }
              };

@@ -12,9 +12,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [AddINotifyPropertyChangedInterface]
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario sessaoUsuario, bool visitanteExperiencias, SinglePrecisionScreenFactory screenFactory), Void>, LifecycleStep<(SessaoUsuario sessaoUsuario, bool visitanteExperiencias, SinglePrecisionScreenFactory screenFactory), Void>, IDisposable, PresenterHandle
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>, LifecycleStep<(SessaoUsuario, bool, SinglePrecisionScreenFactory), Void>, IDisposable, PresenterHandle
     {
 
     }

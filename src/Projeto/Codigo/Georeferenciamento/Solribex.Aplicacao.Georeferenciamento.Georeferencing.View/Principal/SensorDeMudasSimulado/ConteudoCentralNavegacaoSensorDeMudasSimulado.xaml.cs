@@ -56,11 +56,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
 			mapa.SetBinding(MapaShapeMaquinaUI.ColecaoDeColecaoTelemetriaPontualProperty,
 				Vincular("Conteudo.ColecaoDeColecaoTelemetriaPontual", BindingMode.OneWay));
 			mapa.SetBinding(MapaShapeMaquinaUI.ColecaoDeColecaoTelemetriaContinuaProperty,
-				Vincular("Conteudo.ColecaoDeColecaoTelemetriaPontual", BindingMode.OneWay));
+				Vincular("Conteudo.ColecaoDeColecaoTelemetriaContinua", BindingMode.OneWay));
 			mapa.SetBinding(MapaShapeMaquinaUI.VeiculosProperty,
 				Vincular("Conteudo.ConfiguracaoPlantioDeMudas.MonitorDispositivos.MonitorDispositivosTrabalhando.DispositivosTrabalhando", BindingMode.OneWay));
 			mapa.SetBinding(MapaShapeUI.PerspectiveModeProperty,
-				Vincular("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladoroPlantioDeMuda.PerspectiveMode", BindingMode.TwoWay));
+				Vincular("Conteudo.ConfiguracaoPlantioDeMudas.ModeloAplicacaoControladorPlantioDeMudas.PerspectiveMode", BindingMode.TwoWay));
 			mapa.SetBinding(MapaShapeMaquinaUI.SelectedVehicleProperty,
 				Vincular("Conteudo.ConfiguracaoPlantioDeMudas.MonitorDispositivos.MonitorDispositivosTrabalhando.Selecionado", BindingMode.OneWay));
 			mapa.SetBinding(MapaShapeMaquinaUI.ImplementsProperty,

@@ -27,6 +27,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
             BtnVistaGuide = new SynchronizedCommand(() => this.TaskBtnVistaGuide(), canExecute: true);
             BtnFecharMenuVista = new SynchronizedCommand(() => this.TaskBtnFecharMenuVista(), canExecute: true);
+            BtnZoomIn = new SynchronizedCommand(() => this.ZoomIn(), canExecute: true);
+            BtnZoomOut = new SynchronizedCommand(() => this.ZoomOut(), canExecute: true);
+            BtnVistaAerea = new SynchronizedCommand(() => this.VistaAerea(), canExecute: true);
+            BtnPerspectivaDoisD = new SynchronizedCommand(() => this.PerspectivaDoisD(), canExecute: true);
+            BtnPerspectivaTresD = new SynchronizedCommand(() => this.PerspectivaTresD(), canExecute: true);
             InitializeComponent();
         }
 

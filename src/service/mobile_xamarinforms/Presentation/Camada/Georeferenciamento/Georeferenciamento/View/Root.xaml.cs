@@ -13,9 +13,7 @@ using Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel;
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 
 {
-    [AddINotifyPropertyChangedInterface]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class Root : ContentPage, Solribex.Presentation.View.UseCase.PresenterBase<Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.RootViewModel, (Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario Sessao, bool Is_mobile, Solribex.Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory) , Void>, Solribex.Presentation.View.UseCase.LifecycleStep<(Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario Sessao, bool Is_mobile, Solribex.Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory) , Void>, System.IDisposable, Solribex.Presentation.View.PresenterHandle
+    public partial class Root : ContentPage, Solribex.Presentation.View.UseCase.PresenterBase<Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.RootViewModel, (Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, bool, Solribex.Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory) , Void>, Solribex.Presentation.View.UseCase.LifecycleStep<(Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, bool, Solribex.Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory) , Void>, System.IDisposable, Solribex.Presentation.View.PresenterHandle
     {
 
     }
