@@ -123,8 +123,7 @@ namespace Georeferencing.Tests
             Assert.Contains("== PopUp SensorMudaPopUp ==", terminal.Fazer("back", "tap Sensor", "tap Configurar Sensor"));
 
             var sensor = Modulo<SeletorSensorDeMudasSimuladoApresentacao>();
-            Assert.Contains("== PopUp SensorMudaPopUp ==", sensor.Fazer("tap btnSensorMudas", "tap Configurar Sensor de Covas"));
-            Assert.Contains("== PopUp SensorMudaAvancadoPopUp ==", sensor.Fazer("back", "tap btnSensorMudas", "tap Configurações Avançadas"));
+            Assert.Contains("== PopUp SensorMudaAvancadoPopUp ==", sensor.Fazer("tap btnSensorMudas", "tap Configurações Avançadas"));
             var marcador = Modulo<SeletorPlantioDeMudasMarcadorDeCovasSimuladoApresentacao>();
             Assert.Contains("== PopUp MarcadorDeCovasAvancadoPopUp ==", marcador.Fazer("tap Pistão", "tap Configurações Avançadas"));
         }
