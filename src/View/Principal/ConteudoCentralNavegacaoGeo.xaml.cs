@@ -16,10 +16,10 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
             propertyChanged: OnModeloApresentacaoChanged);
 
         [Injectable]
-        public ConteudoCentralNavegacaoGeo(ConteudoCentralNavegacaoGeoViewModel seletorRootConteudoConfiguracaoViewModel)
+        public ConteudoCentralNavegacaoGeo(ConteudoCentralNavegacaoGeoViewModel seletorRootConteudoNavegacaoViewModel)
         {
-            Solribex.Validation.Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
-            Conteudo = seletorRootConteudoConfiguracaoViewModel;
+            Solribex.Validation.Requires.NotNull(seletorRootConteudoNavegacaoViewModel, nameof(seletorRootConteudoNavegacaoViewModel));
+            Conteudo = seletorRootConteudoNavegacaoViewModel;
 
             BtnVistaGeo = new SynchronizedCommand(TaskBtnVistaGeo);
             BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista);

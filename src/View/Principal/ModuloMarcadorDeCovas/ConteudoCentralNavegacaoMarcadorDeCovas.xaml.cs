@@ -18,10 +18,10 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
         [Injectable]
         public ConteudoCentralNavegacaoMarcadorDeCovas(
-            ConteudoCentralNavegacaoMarcadorDeCovasViewModel seletorRootConteudoConfiguracaoViewModel)
+            ConteudoCentralNavegacaoMarcadorDeCovasViewModel seletorRootConteudoNavegacaoViewModel)
         {
-            Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
-            this.Conteudo = seletorRootConteudoConfiguracaoViewModel;
+            Requires.NotNull(seletorRootConteudoNavegacaoViewModel, nameof(seletorRootConteudoNavegacaoViewModel));
+            this.Conteudo = seletorRootConteudoNavegacaoViewModel;
 
             BtnVistaGeo = new SynchronizedCommand(TaskBtnVistaGeo);
             BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista);

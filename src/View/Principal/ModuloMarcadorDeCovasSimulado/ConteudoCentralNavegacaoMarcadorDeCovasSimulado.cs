@@ -16,12 +16,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         #region Construção
         [Injectable]
         public ConteudoCentralNavegacaoMarcadorDeCovasSimulado(
-            ConteudoCentralNavegacaoMarcadorDeCovasSimuladoViewModel seletorRootConteudoConfiguracaoViewModel
+            ConteudoCentralNavegacaoMarcadorDeCovasSimuladoViewModel seletorRootConteudoNavegacaoViewModel
         )
         {
-            Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
+            Requires.NotNull(seletorRootConteudoNavegacaoViewModel, nameof(seletorRootConteudoNavegacaoViewModel));
 
-            Conteudo = seletorRootConteudoConfiguracaoViewModel;
+            Conteudo = seletorRootConteudoNavegacaoViewModel;
 
             BtnVistaMarcadorSimulado = new SynchronizedCommand(
                 TaskBtnVistaMarcadorSimulado,

@@ -25,11 +25,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
         [Injectable]
         public ConteudoCentralNavegacaoPlantioDeMudasNenhum(
-            ConteudoCentralNavegacaoPlantioDeMudasNenhumViewModel seletorRootConteudoConfiguracaoViewModel
+            ConteudoCentralNavegacaoPlantioDeMudasNenhumViewModel seletorRootConteudoNavegacaoViewModel
             )
         {
-            Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
-            Conteudo = seletorRootConteudoConfiguracaoViewModel;
+            Requires.NotNull(seletorRootConteudoNavegacaoViewModel, nameof(seletorRootConteudoNavegacaoViewModel));
+            Conteudo = seletorRootConteudoNavegacaoViewModel;
             BtnVistaGeo = new SynchronizedCommand(TaskBtnVistaGeo);
             BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista);
             BtnZoomIn = new SynchronizedCommand(ZoomIn);

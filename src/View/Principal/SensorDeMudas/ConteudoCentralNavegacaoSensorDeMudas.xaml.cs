@@ -14,11 +14,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
         #region |  Declaracoes  |
 
         [Injectable]
-        public ConteudoCentralNavegacaoSensorDeMudas(ConteudoCentralNavegacaoSensorDeMudasViewModel seletorRootConteudoConfiguracaoViewModel)
+        public ConteudoCentralNavegacaoSensorDeMudas(ConteudoCentralNavegacaoSensorDeMudasViewModel seletorRootConteudoNavegacaoViewModel)
         {
-            Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
+            Requires.NotNull(seletorRootConteudoNavegacaoViewModel, nameof(seletorRootConteudoNavegacaoViewModel));
 
-            Conteudo = seletorRootConteudoConfiguracaoViewModel;
+            Conteudo = seletorRootConteudoNavegacaoViewModel;
             BtnVistaGeo = new SynchronizedCommand(TaskBtnVistaGeo, SynchronizationBehavior.Freeze, true);
             BtnFecharMenuVista = new SynchronizedCommand(TaskBtnFecharMenuVista, SynchronizationBehavior.Freeze, true);
             BtnZoomIn = new SynchronizedCommand(ZoomIn, SynchronizationBehavior.Freeze, true);

@@ -35,11 +35,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
         }
 
         [Injectable]
-        public ConteudoCentralNavegacaoSensorDeMudasSimulado(ConteudoCentralNavegacaoSensorDeMudasSimuladoViewModel seletorRootConteudoConfiguracaoViewModel)
+        public ConteudoCentralNavegacaoSensorDeMudasSimulado(ConteudoCentralNavegacaoSensorDeMudasSimuladoViewModel seletorRootConteudoNavegacaoViewModel)
         {
-            Requires.NotNull(seletorRootConteudoConfiguracaoViewModel, nameof(seletorRootConteudoConfiguracaoViewModel));
+            Requires.NotNull(seletorRootConteudoNavegacaoViewModel, nameof(seletorRootConteudoNavegacaoViewModel));
 
-            this.Conteudo = seletorRootConteudoConfiguracaoViewModel;
+            this.Conteudo = seletorRootConteudoNavegacaoViewModel;
 
             #region [ Header - Área de triggers das ações dos botões ]
 
