@@ -40,11 +40,11 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var obj = bindable as ConteudoCentralRelatorioGeo;
+            var view = bindable as ConteudoCentralRelatorioGeo;
 
-            if (obj != null && oldValue != newValue)
+            if (view != null && oldValue != newValue)
             {
-                obj.OnPropertyChanged("Conteudo");
+                view.OnPropertyChanged("Conteudo");
             }
         }
 
