@@ -63,9 +63,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue,
             object newValue)
         {
-            if (bindable is ConteudoCentralNavegacaoMarcadorDeCovas conteudoPrecisaoViewModel)
+            if (bindable is ConteudoCentralNavegacaoMarcadorDeCovas view)
             {
-                conteudoPrecisaoViewModel.OnPropertyChanged(nameof(Conteudo));
+                view.OnPropertyChanged(nameof(Conteudo));
             }
         }
 

@@ -47,8 +47,8 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         public ConteudoCentralRelatorioMarcadorDeCovas() => InitializeComponent();
         static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is ConteudoCentralRelatorioMarcadorDeCovas telaSelecaoFerramenta && oldValue != newValue)
-                telaSelecaoFerramenta.OnPropertyChanged(nameof(Conteudo));
+            if (bindable is ConteudoCentralRelatorioMarcadorDeCovas view && oldValue != newValue)
+                view.OnPropertyChanged(nameof(Conteudo));
         }
         private void ZoomIn() => MapaShapeMaquinaUiComponent.ZoomIn();
         private void ZoomOut() => MapaShapeMaquinaUiComponent.ZoomOut();

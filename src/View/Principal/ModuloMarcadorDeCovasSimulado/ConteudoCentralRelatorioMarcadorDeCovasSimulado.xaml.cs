@@ -57,12 +57,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            ConteudoCentralRelatorioMarcadorDeCovasSimulado LocalMapaShapeControle = bindable as ConteudoCentralRelatorioMarcadorDeCovasSimulado;
-            if (LocalMapaShapeControle != null)
+            ConteudoCentralRelatorioMarcadorDeCovasSimulado view = bindable as ConteudoCentralRelatorioMarcadorDeCovasSimulado;
+            if (view != null)
             {
                 if (oldValue != newValue)
                 {
-                    LocalMapaShapeControle.OnPropertyChanged(nameof(ConteudoCentralRelatorioMarcadorDeCovasSimulado.Conteudo));
+                    view.OnPropertyChanged(nameof(ConteudoCentralRelatorioMarcadorDeCovasSimulado.Conteudo));
                 }
             }
         }

@@ -72,9 +72,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         #region Methods
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is ConteudoCentralNavegacaoPlantioDeMudasNenhum slot)
+            if (bindable is ConteudoCentralNavegacaoPlantioDeMudasNenhum view)
             {
-                slot.OnPropertyChanged("Conteudo");
+                view.OnPropertyChanged("Conteudo");
             }
         }
 

@@ -39,9 +39,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            if (bindable is ConteudoCentralOperacaoPlantioDeMudasNenhum v && oldValue != newValue)
+            if (bindable is ConteudoCentralOperacaoPlantioDeMudasNenhum view && oldValue != newValue)
             {
-                v.OnPropertyChanged(nameof(Conteudo));
+                view.OnPropertyChanged(nameof(Conteudo));
             }
         }
     }

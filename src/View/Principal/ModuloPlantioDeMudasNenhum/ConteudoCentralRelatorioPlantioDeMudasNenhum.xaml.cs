@@ -36,10 +36,10 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
 
         private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var appButton = bindable as ConteudoCentralRelatorioPlantioDeMudasNenhum;
-            if (appButton != null && oldValue != newValue)
+            var view = bindable as ConteudoCentralRelatorioPlantioDeMudasNenhum;
+            if (view != null && oldValue != newValue)
             {
-                appButton.OnPropertyChanged(nameof(ConteudoCentralRelatorioPlantioDeMudasNenhumViewModel));
+                view.OnPropertyChanged(nameof(ConteudoCentralRelatorioPlantioDeMudasNenhumViewModel));
             }
         }
     }

@@ -72,12 +72,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Se
 				object oldValue, 
 				object newValue)
 		{
-            if (!(bindable is ConteudoCentralRelatorioSensorDeMudas modeloViewConteudoPopupControlador))
+            if (!(bindable is ConteudoCentralRelatorioSensorDeMudas view))
                 return;
 
             if (oldValue != newValue) {
 
-                modeloViewConteudoPopupControlador.OnPropertyChanged(nameof(Conteudo));
+                view.OnPropertyChanged(nameof(Conteudo));
             }
         }
 
