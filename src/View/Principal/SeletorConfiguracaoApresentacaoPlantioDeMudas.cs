@@ -107,10 +107,10 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
         public ModeloApresentacaoBarraBotoesInterativos BarraTelas { get; set; }
 
         public System.Collections.ObjectModel.ObservableCollection<IModeloApresentacaoConteudoPrincipal> ConteudosPrincipais
-            => ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ConteudosPrincipais;
+            => ModeloApresentacao.ConteudosPrincipais;
 
         public IModeloApresentacaoConteudoPrincipal ConteudoAtual
-            => ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ConteudoAtual;
+            => ModeloApresentacao.ConteudoAtual;
 
         public bool ValorBoleano { get; set; }
         public bool BarrasLateraisVisiveis { get; set; }
@@ -186,7 +186,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                 {
                     ModeloApresentacao.ModeloAplicacaoControladorPlantioDeMudas.ComandoCarregarTrabalho.Execute(null);
                 }
-                var tela = ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).EnumTiposDeTelas;
+                var tela = ModeloApresentacao.EnumTiposDeTelas;
                 switch (tela)
                 {
                     case EnumTiposDeTelas.Operacao:
@@ -210,7 +210,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                 {
                     ModeloApresentacao.ModeloAplicacaoControladorPlantioDeMudas.ComandoCarregarTrabalho.Execute(null);
                 }
-                var tela = ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).EnumTiposDeTelas;
+                var tela = ModeloApresentacao.EnumTiposDeTelas;
                 switch (tela)
                 {
                     case EnumTiposDeTelas.Operacao:
@@ -235,7 +235,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                 {
                     ModeloApresentacao.ModeloAplicacaoControladorPlantioDeMudas.ComandoCarregarTrabalho.Execute(null);
                 }
-                var tela = ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).EnumTiposDeTelas;
+                var tela = ModeloApresentacao.EnumTiposDeTelas;
                 switch (tela)
                 {
                     case EnumTiposDeTelas.Operacao:
@@ -260,7 +260,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                     ModeloApresentacao.ModeloAplicacaoControladorPlantioDeMudas.ComandoCarregarTrabalho.Execute(null);
                 }
 
-                var tela = ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).EnumTiposDeTelas;
+                var tela = ModeloApresentacao.EnumTiposDeTelas;
                 switch (tela)
                 {
                     case EnumTiposDeTelas.Operacao:
@@ -334,35 +334,35 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
         private void CriarBotoesDasBarras()
         {
             //Botões da GrupoTelas
-            botaoOperacao = new ModeloApresentacaoBotaoInterativoSelecionavel(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirOperacao)
+            botaoOperacao = new ModeloApresentacaoBotaoInterativoSelecionavel(ModeloApresentacao.ExibirOperacao)
             {
                 Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "operario_branco.png"),
                 ImagemSelecionado = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "operario_chumbo.png"),
                 Titulo = "Operação"
             };
 
-            botaoConfiguracao = new ModeloApresentacaoBotaoInterativoSelecionavel(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirConfiguracao)
+            botaoConfiguracao = new ModeloApresentacaoBotaoInterativoSelecionavel(ModeloApresentacao.ExibirConfiguracao)
             {
                 Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "engrenagem_branca.png"),
                 ImagemSelecionado = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "engrenagem_chumbo.png"),
                 Titulo = "Configuração"
             };
 
-            botaoRelatorio = new ModeloApresentacaoBotaoInterativoSelecionavel(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirRelatorio)
+            botaoRelatorio = new ModeloApresentacaoBotaoInterativoSelecionavel(ModeloApresentacao.ExibirRelatorio)
             {
                 Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "ProductBranco.png"),
                 ImagemSelecionado = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "ProductPreto.png"),
                 Titulo = "Relatorio"
             };
 
-            botaoNavegacao = new ModeloApresentacaoBotaoInterativoSelecionavel(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirNavegacao)
+            botaoNavegacao = new ModeloApresentacaoBotaoInterativoSelecionavel(ModeloApresentacao.ExibirNavegacao)
             {
                 Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_navegacao_branco.png"),
                 ImagemSelecionado = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_navegacao_chumbo.png"),
                 Titulo = "Navegação"
             };
 
-            botaoSair = new ModeloApresentacaoBotaoInterativoBiFasico(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).Sair)
+            botaoSair = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.Sair)
             {
                 Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_sair.png"),
                 Titulo = "Sair"
@@ -371,7 +371,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
             if (ModeloApresentacao is SeletorPlantioDeMudasMarcadorDeCovas)
             {
-                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico((((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).BotaoMarcar))
+                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoMarcar)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "Geomudapreto.png"),
                     Titulo = "Marcar"
@@ -383,12 +383,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                             return;
 
                         botaoPowerGeo.Selecionado = !botaoPowerGeo.Selecionado;
-                        ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).BotaoPower.Execute(null);
+                        ModeloApresentacao.BotaoPower.Execute(null);
                     }),
                     ParametroComando = true
                 };
 
-                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirTrabalho)
+                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.ExibirTrabalho)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_trabalho.png"),
                     Titulo = "Trabalho"
@@ -398,7 +398,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
             if (ModeloApresentacao is SeletorSensorDeMudas)
             {
-                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico((((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).BotaoMarcar))
+                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoMarcar)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "Geomudapreto.png"),
                     Titulo = "Marcar"
@@ -418,7 +418,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                     ParametroComando = true
                 };
 
-                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirTrabalho)
+                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.ExibirTrabalho)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_trabalho.png"),
                     Titulo = "Trabalho"
@@ -428,7 +428,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
             if (ModeloApresentacao is SeletorSensorDeMudas)
             {
-                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico((((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).BotaoMarcar))
+                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoMarcar)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "Geomudapreto.png"),
                     Titulo = "Marcar"
@@ -448,7 +448,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                     ParametroComando = true
                 };
 
-                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirTrabalho)
+                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.ExibirTrabalho)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_trabalho.png"),
                     Titulo = "Trabalho"
@@ -467,13 +467,13 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                             return;
 
                         botaoPower.Selecionado = !botaoPower.Selecionado;
-                        ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).BotaoPower.Execute(null);
+                        ModeloApresentacao.BotaoPower.Execute(null);
                     }),
 
                     ParametroComando = true
                 };
 
-                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirTrabalho)
+                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.ExibirTrabalho)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_trabalho.png"),
                     Titulo = "Trabalho"
@@ -497,7 +497,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                     ParametroComando = true
                 };
 
-                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirTrabalho)
+                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.ExibirTrabalho)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_trabalho.png"),
                     Titulo = "Trabalho"
@@ -506,7 +506,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
             if (ModeloApresentacao is SeletorPlantioDeMudasMarcadorDeCovasSimulado)
             {
-                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico((((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).BotaoMarcar))
+                botaoMarcar = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoMarcar)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "Geomudapreto.png"),
                     Titulo = "Marcar"
@@ -522,12 +522,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
                         botaoPower.Selecionado = !botaoPower.Selecionado;
                         ModeloApresentacao.ComandoAlteraStatus.Execute(null);
-                        ((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).BotaoPower.Execute(null);
+                        ModeloApresentacao.BotaoPower.Execute(null);
                     }),
                     ParametroComando = true
                 };
 
-                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(((ISeletorModeloApresentacaoPlantioDeMudas)ModeloApresentacao).ExibirTrabalho)
+                botaoExibirTrabalho = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.ExibirTrabalho)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_trabalho.png"),
                     Titulo = "Trabalho"
