@@ -26,10 +26,3 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Co
     {
     }
 }
-
-namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.Command.Aplicarplantiodemudasvelocidadevariavelcommand
-{
-    public static class AplicarplantiodemudasvelocidadevariavelcommandNamespace
-    {
-    }
-}

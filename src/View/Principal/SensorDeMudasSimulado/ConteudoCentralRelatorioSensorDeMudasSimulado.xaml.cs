@@ -1,4 +1,3 @@
-using Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.Command.Aplicarplantiodemudasvelocidadevariavelcommand;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Principal.ModuloSensorDeMudasSimulado;
 using Solribex.Presentation.View.Components;
 using Solribex.Presentation.View.Components.XamarinForms.Maquina;
