@@ -10,7 +10,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
 {
     public partial class ConfiguracaoDoAplicativo
     {
-        private sealed partial class n
+        private sealed partial class TemplateMarcadorDeCovasLoader
         {
             internal object[] parentValues;
             private const string NomeDaPagina = "configuracaoDoAplicativo";

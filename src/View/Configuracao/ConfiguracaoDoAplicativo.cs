@@ -30,7 +30,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
 
         private object CarregarTemplateSensorDeMudas() => CriarLayoutDeConfiguracao();
 
-        private object CarregarTemplateMarcadorDeCovas() => new n { parentValues = new object[] { this } }.LoadDataTemplate();
+        private object CarregarTemplateMarcadorDeCovas() => new TemplateMarcadorDeCovasLoader { parentValues = new object[] { this } }.LoadDataTemplate();
 
         public void Dispose()
         {
