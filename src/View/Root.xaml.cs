@@ -63,13 +63,13 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
         }
 
         public Task<bool> Finish(Void result) 
-            => ((PresentationModelBase<(Login.Aplicacao.Login.SessaoUsuario, bool, Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory), Void>)ModeloApresentacao).Finish(result);
+            => ModeloApresentacao.Finish(result);
 
         public Task<bool> FinishWithError(Exception exception)
-            => ((PresentationModelBase<(Login.Aplicacao.Login.SessaoUsuario, bool, Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory), Void>)ModeloApresentacao).FinishWithError(exception);
+            => ModeloApresentacao.FinishWithError(exception);
 
         public Task<Void> RunAsync((Login.Aplicacao.Login.SessaoUsuario, bool, Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory) input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
-            => ((PresentationModelBase<(Login.Aplicacao.Login.SessaoUsuario, bool, Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory), Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            => ModeloApresentacao.RunAsync(input, context, cancellationToken);
 
         protected override bool OnBackButtonPressed() => true;
     }

@@ -25,10 +25,10 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
         {
         }
 
-        public Task<bool> Finish(Void result) => ((PresentationModelBase<Void, Void>)ModeloApresentacao).Finish(result);
+        public Task<bool> Finish(Void result) => ModeloApresentacao.Finish(result);
 
-        public Task<bool> FinishWithError(System.Exception exception) => ((PresentationModelBase<Void, Void>)ModeloApresentacao).FinishWithError(exception);
+        public Task<bool> FinishWithError(System.Exception exception) => ModeloApresentacao.FinishWithError(exception);
 
-        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default) => ModeloApresentacao.RunAsync(input, context, cancellationToken);
     }
 }

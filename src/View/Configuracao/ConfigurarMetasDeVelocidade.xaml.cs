@@ -25,7 +25,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
 
         public Task<Void> RunAsync(Void input, PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
         {
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         protected override bool OnBackButtonPressed()

@@ -21,7 +21,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.PopUp
 
         public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
         {
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
         }
 
         public void Dispose()
@@ -30,12 +30,12 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.PopUp
 
         public Task<bool> Finish(Void result)
         {
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).Finish(result);
+            return ModeloApresentacao.Finish(result);
         }
 
         public Task<bool> FinishWithError(Exception exception)
         {
-            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).FinishWithError(exception);
+            return ModeloApresentacao.FinishWithError(exception);
         }
 
         protected override bool OnBackButtonPressed()
