@@ -43,7 +43,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
             Grid.SetRow(image, 3);
             Grid.SetColumn(image, 1);
 
-            Frame frame = new()
+            return new Frame
             {
                 BackgroundColor = Color.FromRgb(250, 250, 250),
                 HasShadow = true,
@@ -71,8 +71,6 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
                     }
                 }
             };
-
-            return frame;
         }
     }
 }
