@@ -33,7 +33,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
                 Grid.SetColumnSpan(indicatorsFrame, 3);
                 indicatorsFrame.Margin = new Thickness(0);
                 indicatorsFrame.Padding = new Thickness(0);
-                indicatorsFrame.BackgroundColor = Color.FromRgb(250, 250, 250);
+                indicatorsFrame.BackgroundColor = CorClara;
 
                 var indicatorsGrid = new ProportionalGrid();
                 indicatorsGrid.ColumnDefinitions = Columns("0.051*, 0.269*, 0.045*, 0.269*, 0.045*, 0.269*, 0.051*");

@@ -45,7 +45,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 
             return new Frame
             {
-                BackgroundColor = Color.FromRgb(250, 250, 250),
+                BackgroundColor = CorClara,
                 HasShadow = true,
                 Content = new ProportionalGrid
                 {
