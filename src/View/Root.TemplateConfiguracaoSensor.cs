@@ -15,7 +15,6 @@ using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
-using int32_t = System.Int32;
 
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View
 {
