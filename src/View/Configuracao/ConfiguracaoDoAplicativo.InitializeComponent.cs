@@ -11,7 +11,7 @@ using Xamarin.Forms.Xaml;
 namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
 {
     /// <summary>
-    /// L'écran des configurations de l'application. 
+    /// A tela de configurações do aplicativo.
     /// </summary>
     public partial class ConfiguracaoDoAplicativo : ContentPage, PresenterBase<ConfiguracaoDoAplicativoViewModel, Void, Void>, LifecycleStep<Void, Void>, System.IDisposable, Solribex.Presentation.View.PresenterHandle
     {
@@ -31,18 +31,18 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
                 { "templateMarcadorDeCovas", templateMarcadorDeCovas }
             };
 
-            var _templateSelector = new ControladorDePlantioTemplateSelector
+            var templateSelector = new ControladorDePlantioTemplateSelector
             {
                 MarcadorDeCovas = templateMarcadorDeCovas,
                 Nenhum = templateNenhum,
                 SensorDeMudas = templateSensorDeMudas
             };
-            recursos.Add("Selector", _templateSelector);
+            recursos.Add("Selector", templateSelector);
 
             NavigationPage.SetHasNavigationBar(this, false);
             Resources = recursos;
 
-            var controleDesTelas = new ProportionalGrid
+            var gradePrincipal = new ProportionalGrid
             {
                 Margin = new Thickness(0),
                 Padding = new Thickness(0),
@@ -61,13 +61,13 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
             cabecalho.SetValue(Cabecalho.TamanhoTextoProperty, 38.0f);
             cabecalho.SetValue(Cabecalho.TextoCentralProperty, ListaTextos.ConfiguracaoDoAplicativoTitulo);
             cabecalho.TipoCabecalho = EnumTipoHeader.ComBotoesEtitulo;
-            controleDesTelas.Children.Add(cabecalho);
+            gradePrincipal.Children.Add(cabecalho);
 
             var contentPresenter = new Solribex.Presentation.View.Layout.XamarinForms.Controls.ContentPresenter();
             Grid.SetRow(contentPresenter, 1);
             contentPresenter.ItemTemplate = (DataTemplate)recursos["Selector"];
             contentPresenter.SetBinding(Solribex.Presentation.View.Layout.XamarinForms.Controls.ContentPresenter.ValueProperty, new Binding("ModeloApresentacao.ControladorDePlantioViewModel.TipoControlador", source: this));
-            controleDesTelas.Children.Add(contentPresenter);
+            gradePrincipal.Children.Add(contentPresenter);
 
             var activityIndicator = new ActivityIndicator
             {
@@ -78,9 +78,9 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Configuracao
             activityIndicator.SetBinding(VisualElement.IsVisibleProperty, new Binding("ModeloApresentacao.ExibirCarregamento", source: this));
             activityIndicator.Opacity = 0.7;
             activityIndicator.Color = Color.FromRgb(120, 151, 32);
-            controleDesTelas.Children.Add(activityIndicator);
+            gradePrincipal.Children.Add(activityIndicator);
 
-            Content = controleDesTelas;
+            Content = gradePrincipal;
         }
     }
 }
