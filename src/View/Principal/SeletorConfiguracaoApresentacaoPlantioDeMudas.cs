@@ -434,6 +434,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
                     Titulo = "Marcar"
                 };
 
+                botaoPowerGeo?.Dispose();
                 botaoPowerGeo = new ModeloApresentacaoBotaoPower
                 {
                     Comando = new SynchronizedCommand(() =>
@@ -483,6 +484,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal
 
             if (ModeloApresentacao is SeletorPlantioDeMudasMarcadorDeCovas)
             {
+                botaoPowerGeo?.Dispose();
                 botaoPowerGeo = new ModeloApresentacaoBotaoPower
                 {
                     Comando=new SynchronizedCommand(()=>{

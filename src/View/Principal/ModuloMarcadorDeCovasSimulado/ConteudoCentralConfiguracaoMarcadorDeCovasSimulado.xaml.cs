@@ -132,6 +132,8 @@ public partial class ConteudoCentralConfiguracaoMarcadorDeCovasSimulado : Conten
         ModeloApresentacaoInformacaoDoGps.Imagem =
             string.Format(CultureInfo.CurrentCulture, "Solribex.Aplicacao.Georeferenciamento.Georeferencing.Imagens.img_gps.png");
 
+        ModeloApresentacaoInformacaoDoGps.MenuContexto = listMenuGPS;
+
         menuContextoGpsMarcador = new MenuContexto(listMenuGPS, btnAppGpsMarcador,
             PosicaoMenuContexto.AbaixoDoMeioDaDireita);
         menuContextoGpsMarcador.AlinhamentoTitulo = AlinhamentoTexto.Centro;

@@ -137,7 +137,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Mo
         private void CriarModuloRover()
         {
             var items = new ObservableCollection<IModeloApresentacaoItemMenu>();
-            var menuContexto = new ModeloApresentacaoMenuContexto(items, "RTK", string.Empty);
+            var menuContexto = new ModeloApresentacaoMenuContexto(items, "Rover", string.Empty);
             var adaptadores = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
             adaptadores.Add(new ModeloApresentacaoDadoBotaoInterativoMenu(string.Empty, string.Format(CultureInfo.CurrentCulture, "."), "."));
             adaptadores.Add(new ModeloApresentacaoDadoBotaoInterativoMenu(string.Empty, string.Format(CultureInfo.CurrentCulture, "Solribex.Aplicacao.Georeferenciamento.Georeferencing.Imagens.icone_trator_guinada.png"), "1,15"));
