@@ -4,6 +4,7 @@ using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.Modulo
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.ModuloMarcadorDeCovasSimulado;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.ModuloPlantioDeMudasNenhum;
 using Solribex.Aplicacao.Georeferenciamento.Georeferencing.View.Principal.SensorDeMudasSimulado;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloPlantioDeMudas;
 using Solribex.Maquina.Mensagens.ModuloOperacao.SessoesDoDispositivo.Dados;
 using Solribex.Presentation.View.UseCase;
@@ -115,6 +116,11 @@ namespace Georeferencing.Tests
             Assert.Contains("== Page InformacaoDoGps ==", tela);
             Assert.Contains("Label \"-22,500000\"", tela);
             Assert.Contains("Label \"9\"", tela);
+            var monitor = terminal.Host.Obter<MonitorDispositivos>().MonitorDispositivosTrabalhando;
+            monitor.DispositivosTrabalhando.Add(new DispositivoTrabalhando("Outra", new StatusDispositivo(new StatusSensorPosicao())));
+            Assert.Contains("Alvo GPS: 1 posições", terminal.Tela);
+            monitor.Selecionado = monitor.DispositivosTrabalhando[1];
+            Assert.Contains("Alvo GPS: 0 posições", terminal.Tela);
             terminal.Fazer("back");
 
             Assert.Contains("== PopUp MarcadorDeCovasPopUp ==", terminal.Fazer("tap Pistão", "tap Configurar Pistão"));

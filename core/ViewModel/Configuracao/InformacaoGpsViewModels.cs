@@ -109,6 +109,7 @@ namespace Solribex.Aplicacao.Georeferenciamento.Georeferencing.Core.ViewModel.Co
             }
             statusObservado = status;
             historico.Clear();
+            PositionsToDrawList.Clear();
             if (status != null)
             {
                 status.PropertyChanged += AoMudarStatus;
